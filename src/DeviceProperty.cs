@@ -38,7 +38,7 @@ namespace WiFiModuleProtocolTester
                 return value ;
             }
         }
-        public object Value { get; set; }
+        public dynamic Value { get; set; }
         public int Length { get; set; }
         public override string ToString()
         {
