@@ -101,7 +101,7 @@ namespace WiFiModuleProtocolTester
             this.txtValue.Location = new Point(24, 3);
             this.txtValue.Name = "txtValue";
             this.txtValue.Size = new Size(49, 21);
-            this.txtValue.TabIndex = 0;
+            this.txtValue.TabIndex = 1;
             this.txtValue.KeyPress += new KeyPressEventHandler(this.txtValue_KeyPress);
             // 
             // txtDesc
@@ -109,7 +109,7 @@ namespace WiFiModuleProtocolTester
             this.txtDesc.Location = new Point(79, 3);
             this.txtDesc.Name = "txtDesc";
             this.txtDesc.Size = new Size(131, 21);
-            this.txtDesc.TabIndex = 1;
+            this.txtDesc.TabIndex = 0;
             // 
             // ValueDescUC
             // 

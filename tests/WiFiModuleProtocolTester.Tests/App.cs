@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using WiFiModuleProtocolTester.Properties;
+using Xunit;
+
+namespace WiFiModuleProtocolTester.Tests
+{
+    /// <summary>
+    /// The program started the way Program.Main starts it, on a UI thread of its own, with the
+    /// settings pointing at a device-information file. Tests do their UI steps on that thread.
+    /// </summary>
+    public class App : IDisposable
+    {
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "wmpt-" + Guid.NewGuid().ToString("N"));
+        public readonly string InfoPath;
+        public readonly MainForm MainForm;
+        readonly Thread ui;
+
+        public App()
+        {
+            Directory.CreateDirectory(Dir);
+            InfoPath = Path.Combine(Dir, "device.info");
+            JsonManager.Save(Sample.Info(), InfoPath);
+            Settings.Default.DeviceInfoFilePath = InfoPath;
+            ui = new Thread(() => typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            MainForm = WaitFor(() => Application.OpenForms.OfType<MainForm>().FirstOrDefault());
+
+            // The first frame after start loads the C# runtime binder in the middle of
+            // Protocol3.RecvByte; under Mono that takes longer than the 100 ms gap after which a
+            // partial frame is dropped, so that frame is lost. Test frames go first.
+            using (var line = new Line(this))
+            {
+                WaitFor(() =>
+                {
+                    line.SendFrame(0x01);
+                    Thread.Sleep(300);
+                    return line.Log.Contains("【通信测试】OK") ? line : null;
+                });
+            }
+        }
+
+        public void Dispose()
+        {
+            Ui(() => MainForm.Close());
+            ui.Join(10000);
+            Directory.Delete(Dir, true);
+        }
+
+        public T Ui<T>(Func<T> f)
+        {
+            return (T)MainForm.Invoke(f);
+        }
+
+        public void Ui(Action a)
+        {
+            MainForm.Invoke(a);
+        }
+
+        /// <summary>
+        /// Starts a step that opens a modal window and returns that window once it is shown.
+        /// </summary>
+        public Form Modal(Action a)
+        {
+            var before = Ui(() => Application.OpenForms.Cast<Form>().ToList());
+            MainForm.BeginInvoke(a);
+            return WaitFor(() => Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => !before.Contains(f) && f.Visible)));
+        }
+
+        /// <summary>
+        /// Answers a Mono file dialog with a file, as typing its name and pressing Open does.
+        /// </summary>
+        public void ChooseFile(Form dialog, string path)
+        {
+            Ui(() =>
+            {
+                Get<FileDialog>(dialog, "owner").FileName = path;
+                dialog.DialogResult = DialogResult.OK;
+            });
+        }
+
+        /// <summary>
+        /// The text of a Mono message box, which it closes.
+        /// </summary>
+        public string MessageOf(Form box)
+        {
+            return Ui(() =>
+            {
+                box.Close();
+                return Get<string>(box, "msgbox_text");
+            });
+        }
+
+        /// <summary>
+        /// Points the settings at a copy of the sample device-information file.
+        /// </summary>
+        public string NewInfoFile()
+        {
+            string path = Path.Combine(Dir, Guid.NewGuid().ToString("N") + ".info");
+            JsonManager.Save(Sample.Info(), path);
+            Settings.Default.DeviceInfoFilePath = path;
+            return path;
+        }
+
+        public static T WaitFor<T>(Func<T> f, int ms = 10000) where T : class
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            T value;
+            while ((value = f()) == null)
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Thread.Sleep(20);
+            }
+            return value;
+        }
+
+        public static T Get<T>(object o, string field)
+        {
+            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        public static object Call(object o, string method, params object[] args)
+        {
+            try
+            {
+                return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        public static void Click(object form, string handler)
+        {
+            Call(form, handler, form, EventArgs.Empty);
+        }
+    }
+
+    [CollectionDefinition("App")]
+    public class AppCollection : ICollectionFixture<App>
+    {
+    }
+}
