@@ -8,6 +8,8 @@ using System.Windows.Forms;
 using WiFiModuleProtocolTester.Properties;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace WiFiModuleProtocolTester.Tests
 {
     /// <summary>
@@ -37,12 +39,12 @@ namespace WiFiModuleProtocolTester.Tests
             // partial frame is dropped, so that frame is lost. Test frames go first.
             using (var line = new Line(this))
             {
-                WaitFor(() =>
+                for (int i = 0; i < 60 && !line.Log.Contains("【通信测试】OK"); i++)
                 {
                     line.SendFrame(0x01);
-                    Thread.Sleep(300);
-                    return line.Log.Contains("【通信测试】OK") ? line : null;
-                });
+                    Thread.Sleep(500);
+                }
+                Assert.True(line.Log.Contains("【通信测试】OK"), line.Log);
             }
         }
 
@@ -80,8 +82,8 @@ namespace WiFiModuleProtocolTester.Tests
         {
             Ui(() =>
             {
-                Get<FileDialog>(dialog, "owner").FileName = path;
-                dialog.DialogResult = DialogResult.OK;
+                dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = path;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
             });
         }
 
