@@ -720,7 +720,7 @@ namespace WiFiModuleProtocolTester
             // 
             // panel4
             // 
-            this.panel4.AutoSize = true;
+            this.panel4.AutoSize = false;
             this.panel4.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.panel4.BackColor = System.Drawing.SystemColors.ControlLight;
             this.panel4.Controls.Add(this.btnOK);
