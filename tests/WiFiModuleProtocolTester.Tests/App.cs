@@ -19,20 +19,22 @@ namespace WiFiModuleProtocolTester.Tests
     public class App : IDisposable
     {
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "wmpt-" + Guid.NewGuid().ToString("N"));
-        public readonly string InfoPath;
         public readonly MainForm MainForm;
         readonly Thread ui;
+        readonly Control uiControl;
+        readonly ManualResetEventSlim modalDone = new ManualResetEventSlim(true);
 
         public App()
         {
             Directory.CreateDirectory(Dir);
-            InfoPath = Path.Combine(Dir, "device.info");
-            JsonManager.Save(Sample.Info(), InfoPath);
-            Settings.Default.DeviceInfoFilePath = InfoPath;
+            NewInfoFile();
             ui = new Thread(() => typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
             MainForm = WaitFor(() => Application.OpenForms.OfType<MainForm>().FirstOrDefault());
+            // Mono records no creating thread for a Form, so a Form's Invoke runs the step on the
+            // calling thread; a child control's Invoke takes it to the UI thread.
+            uiControl = WaitFor(() => MainForm.Controls.Cast<Control>().FirstOrDefault(c => c.IsHandleCreated && c.InvokeRequired));
 
             // The first frame after start loads the C# runtime binder in the middle of
             // Protocol3.RecvByte; under Mono that takes longer than the 100 ms gap after which a
@@ -57,12 +59,12 @@ namespace WiFiModuleProtocolTester.Tests
 
         public T Ui<T>(Func<T> f)
         {
-            return (T)MainForm.Invoke(f);
+            return (T)uiControl.Invoke(f);
         }
 
         public void Ui(Action a)
         {
-            MainForm.Invoke(a);
+            uiControl.Invoke(a);
         }
 
         /// <summary>
@@ -70,9 +72,23 @@ namespace WiFiModuleProtocolTester.Tests
         /// </summary>
         public Form Modal(Action a)
         {
+            Finish();
+            modalDone.Reset();
             var before = Ui(() => Application.OpenForms.Cast<Form>().ToList());
-            MainForm.BeginInvoke(a);
+            uiControl.BeginInvoke(new Action(() =>
+            {
+                try { a(); }
+                finally { modalDone.Set(); }
+            }));
             return WaitFor(() => Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => !before.Contains(f) && f.Visible)));
+        }
+
+        /// <summary>
+        /// Waits until the step that opened the last modal window has run to its end.
+        /// </summary>
+        public void Finish()
+        {
+            Assert.True(modalDone.Wait(10000), "the step behind a modal window did not end");
         }
 
         /// <summary>
@@ -92,11 +108,13 @@ namespace WiFiModuleProtocolTester.Tests
         /// </summary>
         public string MessageOf(Form box)
         {
-            return Ui(() =>
+            string text = Ui(() =>
             {
                 box.Close();
                 return Get<string>(box, "msgbox_text");
             });
+            Finish();
+            return text;
         }
 
         /// <summary>

@@ -48,6 +48,7 @@ namespace WiFiModuleProtocolTester.Tests
                 ((ValueDescUC)App.Get<Panel>(editor, "pFaults").Controls[2]).Description = "漏电";
                 App.Click(editor, "btnOK_Click");
             });
+            app.Finish();
             var expected = Sample.Info();
             expected.ModelType = "M200";
             expected.Faults = new List<ValueDescription> { new ValueDescription(1, "缺水"), new ValueDescription(3, "过热"), new ValueDescription(4, "漏电") };
@@ -72,7 +73,7 @@ namespace WiFiModuleProtocolTester.Tests
             });
             string exported = Path.Combine(app.Dir, "new.info");
             app.ChooseFile(app.Modal(() => App.Click(editor, "btnExport_Click")), exported);
-            App.WaitFor(() => File.Exists(exported) ? exported : null);
+            app.Finish();
             var info = JsonManager.ReadJsonFile(exported);
             Assert.Equal("N1", info.ModelType);
             Assert.Empty(info.Faults);
@@ -80,7 +81,7 @@ namespace WiFiModuleProtocolTester.Tests
             Assert.Equal(exported, Settings.Default.DeviceInfoFilePath);
 
             app.ChooseFile(app.Modal(() => App.Click(editor, "btnImport_Click")), path);
-            App.WaitFor(() => Settings.Default.DeviceInfoFilePath == path ? path : null);
+            app.Finish();
             app.Ui(() =>
             {
                 Assert.Equal("M100", App.Get<TextBox>(editor, "txtModel").Text);
@@ -115,6 +116,7 @@ namespace WiFiModuleProtocolTester.Tests
                 fill(frm);
                 frm.DialogResult = DialogResult.OK;
             });
+            app.Finish();
         }
 
         [Fact]
@@ -149,6 +151,7 @@ namespace WiFiModuleProtocolTester.Tests
                 edit.RangeTo = 20;
                 edit.DialogResult = DialogResult.OK;
             });
+            app.Finish();
             app.Ui(() =>
             {
                 Assert.Equal(20, rangeCtrl.To);
@@ -167,7 +170,7 @@ namespace WiFiModuleProtocolTester.Tests
             string good = Path.Combine(app.Dir, "good.txt");
             File.WriteAllText(good, "0 关\r\n1：开\r\n", Encoding.GetEncoding("gb2312"));
             app.ChooseFile(app.Modal(() => App.Click(frm, "btnEnumImport_Click")), good);
-            App.WaitFor(() => app.Ui(() => frm.EnumValues.Count == 2 ? frm : null));
+            app.Finish();
             Assert.Equal("0:关,1:开", app.Ui(() => string.Join(",", frm.EnumValues)));
 
             string bad = Path.Combine(app.Dir, "bad.txt");

@@ -33,7 +33,6 @@ namespace WiFiModuleProtocolTester.Tests
         readonly int master, slave;
         readonly List<byte> received = new List<byte>();
         public readonly string Port;
-        public readonly string InfoPath;
         public readonly MainForm Form;
 
         public Line(App app, bool open = true)
@@ -42,7 +41,7 @@ namespace WiFiModuleProtocolTester.Tests
             var name = new StringBuilder(256);
             Assert.Equal(0, openpty(out master, out slave, name, IntPtr.Zero, IntPtr.Zero));
             Port = name.ToString();
-            InfoPath = app.NewInfoFile();
+            app.NewInfoFile();
             Form = app.Ui(() =>
             {
                 var form = new MainForm();

@@ -328,6 +328,7 @@ namespace WiFiModuleProtocolTester.Tests
                 Assert.Equal(new byte[] { 1 }, line.Expect(0x08));
                 Assert.NotNull(line.Ui(() => qr.Controls.OfType<PictureBox>().Single().Image));
                 line.Ui(() => qr.Close());
+                app.Finish();
                 line.Click("btnNetCfgQuit_Click");
                 Assert.Equal(new byte[] { 0 }, line.Expect(0x08));
                 line.Click("btnActsSend_Click");
