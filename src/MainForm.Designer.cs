@@ -709,7 +709,7 @@ namespace WiFiModuleProtocolTester
             this.panel2.Controls.Add(this.chkPropertyNeedNotChange);
             this.panel2.Controls.Add(this.btnCDProperty);
             this.panel2.Controls.Add(this.btnSyncProperties);
-            this.panel2.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panel2.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel2.Location = new System.Drawing.Point(3, 17);
             this.panel2.Name = "panel2";
             this.panel2.Size = new System.Drawing.Size(638, 29);
@@ -773,7 +773,7 @@ namespace WiFiModuleProtocolTester
             // 
             this.panel3.Controls.Add(this.btnCDFault);
             this.panel3.Controls.Add(this.btnFault);
-            this.panel3.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panel3.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel3.Location = new System.Drawing.Point(3, 17);
             this.panel3.Name = "panel3";
             this.panel3.Size = new System.Drawing.Size(638, 29);

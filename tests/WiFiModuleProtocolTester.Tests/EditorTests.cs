@@ -57,8 +57,15 @@ namespace WiFiModuleProtocolTester.Tests
             {
                 Assert.Equal("M200", App.Get<TextBox>(main, "txtModel").Text);
                 Assert.Equal("4：漏电", App.Get<Panel>(main, "pFaults").Controls[2].Text);
-                main.Close();
             });
+            // Loading the file again leaves the status and fault boxes at their height.
+            Func<int[]> heights = () => app.Ui(() => new[] { App.Get<GroupBox>(main, "gbProperties").Height, App.Get<GroupBox>(main, "gbFault").Height });
+            var before = heights();
+            editor = app.Modal(() => App.Click(main, "btnDeviceInfo_Click"));
+            app.Ui(() => App.Click(editor, "btnOK_Click"));
+            app.Finish();
+            Assert.Equal(before, heights());
+            app.Ui(() => main.Close());
         }
 
         [Fact]
