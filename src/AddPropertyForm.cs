@@ -253,10 +253,9 @@ namespace WiFiModuleProtocolTester
 
         private void btnAddValue_Click(object sender, EventArgs e)
         {
-            // The new value is one past the row tracked in vdus, and 0 when there is none. After a
-            // delete, vdus is the first remaining row, so numbering continues from that row's
-            // value.
-            enumValue = vdus == null ? 0 : vdus.Value + 1;
+            // The new value is one past the highest row, and 0 when there is none, so it repeats
+            // no value that was added, loaded or imported.
+            enumValue = valueDescCtrls.Count == 0 ? 0 : valueDescCtrls.Max(c => c.Value) + 1;
             vdus = AddValueDescCtrl(enumValue, "");
             vdus.Focus();
         }
@@ -275,7 +274,11 @@ namespace WiFiModuleProtocolTester
             // loop. Removing from the list inside the foreach would throw.
             foreach (ValueDescUC ctrl in valueDescCtrls)
             {
-                if (ctrl.IsSelected) pValueDesc.Controls.Remove(ctrl);
+                if (ctrl.IsSelected)
+                {
+                    pValueDesc.Controls.Remove(ctrl);
+                    ctrl.Dispose();
+                }
             }
 
             valueDescCtrls.RemoveAll(ctrl => ctrl.IsSelected);
@@ -314,7 +317,11 @@ namespace WiFiModuleProtocolTester
         {
             foreach (BytesGroupCtrl ctrl in bytesGroupCtrls)
             {
-                if (ctrl.IsSelected) pGroup.Controls.Remove(ctrl);
+                if (ctrl.IsSelected)
+                {
+                    pGroup.Controls.Remove(ctrl);
+                    ctrl.Dispose();
+                }
             }
 
             bytesGroupCtrls.RemoveAll(ctrl => ctrl.IsSelected);

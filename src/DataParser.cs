@@ -113,17 +113,17 @@ namespace WiFiModuleProtocolTester
                 {
                     // The heartbeat status byte is packed as 4 bits of network-config state, 3
                     // bits of signal and 1 online bit. For example, 0x25 gives state 2, signal 2
-                    // and online 1. The signal value indexes a four-character string, so values 4
-                    // to 7 throw.
+                    // and online 1. The signal value indexes a four-character string; values 4
+                    // to 7 are shown as numbers.
                     int netcfgState = (this.Data[i] >> 4) & 15;
                     int signal = (this.Data[i] >> 1) & 7;
                     int online = (this.Data[i] >> 0) & 1;
-                    string str = Split(new string[] { Convert.ToString(netcfgState, 2).PadLeft(4, '0') + " " + Convert.ToString(signal, 2).PadLeft(3, '0') + " " + Convert.ToString(online, 2), "配网:" + netcfgState, "信号:" + "无弱中强".Substring(signal, 1), (online == 0) ? "离线" : "在线" });
+                    string str = Split(new string[] { Convert.ToString(netcfgState, 2).PadLeft(4, '0') + " " + Convert.ToString(signal, 2).PadLeft(3, '0') + " " + Convert.ToString(online, 2), "配网:" + netcfgState, "信号:" + (signal < 4 ? "无弱中强".Substring(signal, 1) : signal.ToString()), (online == 0) ? "离线" : "在线" });
                     Draw(g, 1, ColorValue, str, ref i, true, false, new Point(5, 0));
                     // This reads the byte after the one drawn above, because Draw advanced i. Only
                     // the low nibble picks the label, and the label table has seven entries, so
-                    // values 7 to 15 throw.
-                    string str2 = Split(new string[] { new string[] { "已连接路由器", "未连接路由器", "连接中", "正在获取IP地址", "密码错误", "AP未找到", "连接失败" }[this.Data[i] & 15], "(高四位保留)", Convert.ToString(this.Data[i], 2).PadLeft(8, '0').Insert(4, " ") });
+                    // values 7 to 15 are shown as numbers.
+                    string str2 = Split(new string[] { (new string[] { "已连接路由器", "未连接路由器", "连接中", "正在获取IP地址", "密码错误", "AP未找到", "连接失败" }.ElementAtOrDefault(this.Data[i] & 15) ?? (this.Data[i] & 15).ToString()), "(高四位保留)", Convert.ToString(this.Data[i], 2).PadLeft(8, '0').Insert(4, " ") });
                     Draw(g, 1, ColorValue, str2, ref i, true, true, new Point(50, 0));
                     return;
                 }
@@ -454,9 +454,9 @@ namespace WiFiModuleProtocolTester
                     int netcfgState = (this.Data[i] >> 4) & 15;
                     int signal = (this.Data[i] >> 1) & 7;
                     int online = (this.Data[i] >> 0) & 1;
-                    string str = Split(new string[] { Convert.ToString(netcfgState, 2).PadLeft(4, '0') + " " + Convert.ToString(signal, 2).PadLeft(3, '0') + " " + Convert.ToString(online, 2), "配网:" + netcfgState, "信号:" + "无弱中强".Substring(signal, 1), (online == 0) ? "离线" : "在线" });
+                    string str = Split(new string[] { Convert.ToString(netcfgState, 2).PadLeft(4, '0') + " " + Convert.ToString(signal, 2).PadLeft(3, '0') + " " + Convert.ToString(online, 2), "配网:" + netcfgState, "信号:" + (signal < 4 ? "无弱中强".Substring(signal, 1) : signal.ToString()), (online == 0) ? "离线" : "在线" });
                     Draw(g, 1, ColorValue, str, ref i, true, false, new Point(5, 0));
-                    string str2 = Split(new string[] { new string[] { "已连接路由器", "未连接路由器", "连接中", "正在获取IP地址", "密码错误", "AP未找到", "连接失败" }[this.Data[i] & 15], "(高四位保留)", Convert.ToString(this.Data[i], 2).PadLeft(8, '0').Insert(4, " ") });
+                    string str2 = Split(new string[] { (new string[] { "已连接路由器", "未连接路由器", "连接中", "正在获取IP地址", "密码错误", "AP未找到", "连接失败" }.ElementAtOrDefault(this.Data[i] & 15) ?? (this.Data[i] & 15).ToString()), "(高四位保留)", Convert.ToString(this.Data[i], 2).PadLeft(8, '0').Insert(4, " ") });
                     Draw(g, 1, ColorValue, str2, ref i, true, true, new Point(50, 0));
                     return;
                 }
@@ -728,11 +728,13 @@ namespace WiFiModuleProtocolTester
             path.AddArc(corner, 90f, 90f);
             path.CloseFigure();
             g.FillPath(Brushes.Green, path);
+            path.Dispose();
             path = new GraphicsPath();
             // The triangle's base runs between the inner ends of the two corner arcs on the side
             // that faces the bytes. This keeps it from overlapping the rounded corners.
             path.AddLines(new Point[] { anchor, new Point(noteRect.Left + x, noteOnTop ? noteRect.Top : noteRect.Bottom), new Point(noteRect.Right - x, noteOnTop ? noteRect.Top : noteRect.Bottom), anchor });
             g.FillPath(Brushes.Green, path);
+            path.Dispose();
             g.DrawString(text, font, Brushes.Gold, pt);
         }
 
@@ -871,11 +873,11 @@ namespace WiFiModuleProtocolTester
                     string[] snNotes = new string[] { " 消息", "序列号" };
                     Draw(g, 1, ColorSN, Split(snNotes), ref index, true, false, new Point(-15, 0));
                     // The low seven bits give the command type and the top bit marks whether a
-                    // reply is required. A command value that is not in the dictionary makes the
-                    // indexer throw inside Paint.
+                    // reply is required. A command value that is not in the dictionary is shown
+                    // as its number.
                     global::WiFiModuleProtocolTester.Protocol2.Msg key = (global::WiFiModuleProtocolTester.Protocol2.Msg) (this.Data[index] & 0x7f);
                     bool needsReply = (this.Data[index] & 0x80) == 0x80;
-                    string[] cmdNotes = new string[] { this.Protocol2CmdTypeDic[key], (needsReply ? "(必须" : "(不需") + "回复)" };
+                    string[] cmdNotes = new string[] { this.Protocol2CmdTypeDic.TryGetValue(key, out string cmdName) ? cmdName : ((int)key).ToString(), (needsReply ? "(必须" : "(不需") + "回复)" };
                     Draw(g, 1, ColorCmdType, Split(cmdNotes), ref index, true, true, new Point());
                     int start;
                     // DrawContent is called again as long as it advanced the index and has not
@@ -908,7 +910,7 @@ namespace WiFiModuleProtocolTester
                     // Protocol 3 uses the whole command byte as the message type, with no reply
                     // flag and no sequence-number byte.
                     global::WiFiModuleProtocolTester.Protocol3.Msg msg = (global::WiFiModuleProtocolTester.Protocol3.Msg) this.Data[index];
-                    Draw(g, 1, ColorCmdType, this.Protocol3CmdTypeDic[msg], ref index, true, true, new Point());
+                    Draw(g, 1, ColorCmdType, this.Protocol3CmdTypeDic.TryGetValue(msg, out string msgName) ? msgName : ((int)msg).ToString(), ref index, true, true, new Point());
                     int start;
                     do
                     {

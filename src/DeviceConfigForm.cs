@@ -196,7 +196,7 @@ namespace WiFiModuleProtocolTester
                             bytesGroups[i].From = bg.From;
                             bytesGroups[i].To = bg.To;
                             int max = (int)Math.Pow(2, (Math.Abs(bg.To - bg.From) + 1)) - 1;
-                            ctrls[i].Update("", 0, max, "", bg, frm.BytesCount);
+                            ctrls[i].Update(bg.Description, 0, max, "", bg, frm.BytesCount);
                         }
                         if (delta >= 0)
                         {
@@ -214,7 +214,7 @@ namespace WiFiModuleProtocolTester
                             {
                                 var bg = frm.BytesGroupList[++index];
                                 int max = (int)Math.Pow(2, (Math.Abs(bg.To - bg.From) + 1)) - 1;
-                                var newCtrl = new PropertyRangeCtrl(frm.PropertyID, 0, max, "", frm.Description, null, bg, frm.BytesCount);
+                                var newCtrl = new PropertyRangeCtrl(frm.PropertyID, 0, max, "", bg.Description, null, bg, frm.BytesCount);
                                 PropertyCtrls.Add(newCtrl);
                                 pProperties.Controls.Add(newCtrl);
                                 newCtrl.CheckChanged += ctrl_CheckedChanged;
@@ -429,9 +429,9 @@ namespace WiFiModuleProtocolTester
             // Same order as above: panel controls are removed during the loop, the list is changed
             // only afterwards.
             FaultCtrls.RemoveAll(c => c.IsSelected);
-            // After deletion, numbering continues from the first remaining fault, or restarts at 0
-            // when none are left.
-            faultCtrl = (ValueDescUC)FaultCtrls.FirstOrDefault();
+            // After deletion, numbering continues from the highest remaining fault, or restarts at
+            // 0 when none are left.
+            faultCtrl = (ValueDescUC)FaultCtrls.OrderBy(c => c.Value).LastOrDefault();
         }
 
         private void btnExport_Click(object sender, EventArgs e)
@@ -460,9 +460,9 @@ namespace WiFiModuleProtocolTester
 
             info.ModelType = txtModel.Text;
             info.ModelPin = txtModelPin.Text;
-            // A version needs exactly four dot-separated numbers; anything else is saved as
-            // 0.0.0.0. A part above 255 passes the pattern but makes byte.Parse throw.
-            info.Version = Regex.IsMatch(txtVersion.Text, @"^\d+(\.\d+){3}$") ?
+            // A version needs exactly four dot-separated numbers of 0 to 255; anything else is
+            // saved as 0.0.0.0.
+            info.Version = Regex.IsMatch(txtVersion.Text, @"^\d+(\.\d+){3}$") && txtVersion.Text.Split('.').All(s => byte.TryParse(s, out _)) ?
                 txtVersion.Text.Split('.').Select(s => byte.Parse(s)).ToArray() : new byte[] { 0, 0, 0, 0 };
 
             info.GomeType = txtGOMEModel.Text;

@@ -415,10 +415,10 @@ namespace WiFiModuleProtocolTester
                 // the next byte. This means no frame is ever completed at exactly four bytes.
                 return;
             }
-            else if (mafMsgCnt > 255)
+            else if (mafMsgCnt > 257)
             {
                 // A frame can be at most 257 bytes, because the length byte tops out at 255 and 2
-                // is added. Past 255 bytes the collector starts again, so the 1024-byte buffer
+                // is added. Past 257 bytes the collector starts again, so the 1024-byte buffer
                 // never overflows.
                 mafMsgCnt = 0;
             }
@@ -426,8 +426,9 @@ namespace WiFiModuleProtocolTester
             {
                 // The frame starts with 0xaa, byte 1 is a length that counts everything after the
                 // first two bytes, byte 2 is the checksum, and the payload runs from byte 4. A
-                // frame is complete once the count reaches that length plus 2.
-                if (CalcCheckSum(mafMsgBuf) == mafMsgBuf[2])
+                // frame is complete once the count reaches that length plus 2. A frame that ends
+                // before its payload (length 0 or 1) is dropped.
+                if (mafMsgCnt > 4 && CalcCheckSum(mafMsgBuf) == mafMsgBuf[2])
                 {
                     byte[] tmp = new byte[mafMsgCnt - 4];
                     Array.Copy(mafMsgBuf, 4, tmp, 0, mafMsgCnt - 4);
@@ -475,22 +476,24 @@ namespace WiFiModuleProtocolTester
                             + "【上电】" + Environment.NewLine);
                         WriteLog(new string(' ', 26) + "↓上报设备信息↓" + Environment.NewLine);
 
-                        // The control state is read from the reader thread here, not on the UI
-                        // thread.
-                        if (chkAutoReportModelInfo.Checked)
+                        // The control state is read on the UI thread.
+                        this.Invoke(new Action(() =>
                         {
-                            if (txtModel.Text != "")
-                                Send(protocol3.GetDeviceInfoData(txtModel.Text, txtModelpin.Text, txtVersion.Text));
+                            if (chkAutoReportModelInfo.Checked)
+                            {
+                                if (txtModel.Text != "")
+                                    Send(protocol3.GetDeviceInfoData(txtModel.Text, txtModelpin.Text, txtVersion.Text));
 
-                            if (txtGOMEModel.Text != "" && txtGOMEModelpin.Text != "")
-                                Send(protocol3.GetGomeModelData(txtGOMEModel.Text, txtGOMEModelpin.Text));
+                                if (txtGOMEModel.Text != "" && txtGOMEModelpin.Text != "")
+                                    Send(protocol3.GetGomeModelData(txtGOMEModel.Text, txtGOMEModelpin.Text));
 
-                            if (txtWechatType.Text != "")
-                                Send(protocol3.GetWechatData(txtWechatType.Text));
+                                if (txtWechatType.Text != "")
+                                    Send(protocol3.GetWechatData(txtWechatType.Text));
 
-                            if (txtJDUUID.Text != "")
-                                Send(protocol3.GetJD_UUIDData(txtJDUUID.Text));
-                        }
+                                if (txtJDUUID.Text != "")
+                                    Send(protocol3.GetJD_UUIDData(txtJDUUID.Text));
+                            }
+                        }));
                         // PowerOn is raised after the automatic reports are sent. When auto-report
                         // is off, the handler only sets the hint labels instead.
                         HandleEvent(ProtocolEvent.PowerOn, null);
@@ -595,9 +598,10 @@ namespace WiFiModuleProtocolTester
             if (start)
             {
                 // start is cleared before Join so the reader loop sees it and exits. Join then
-                // waits for that exit before the port is closed.
+                // waits for that exit before the port is closed; while it waits, the UI thread
+                // still handles the event that the reader thread may be waiting on in Invoke.
                 start = false;
-                serialPortThread.Join();
+                while (!serialPortThread.Join(10)) Application.DoEvents();
                 serialPort.Close();
                 serialPort = null;
 
@@ -725,11 +729,12 @@ namespace WiFiModuleProtocolTester
         private void btnActsSend_Click(object sender, EventArgs e)
         {
             if (!IsStarting()) return;
+            // An empty box is sent as 0, as the analyser reads it.
             Send(protocol3.GetAtsPostData(
                 (int)(ActsStatus)cmbActsStatus.SelectedValue,
-                int.Parse(txtActsStep.Text),
-                int.Parse(txtActsID.Text),
-                int.Parse(txtActsLeft.Text))
+                int.TryParse(txtActsStep.Text, out int step) ? step : 0,
+                int.TryParse(txtActsID.Text, out int id) ? id : 0,
+                int.TryParse(txtActsLeft.Text, out int left) ? left : 0)
                 );
         }
         private void btnScan_Click(object sender, EventArgs e)
@@ -1020,9 +1025,9 @@ namespace WiFiModuleProtocolTester
         private void btnCDActs_Click(object sender, EventArgs e)
         {
             protocolParser.ActsStatus = (int)(ActsStatus)cmbActsStatus.SelectedValue;
-            protocolParser.ActsStep = int.Parse(txtActsStep.Text);
-            protocolParser.ActsID = int.Parse(txtActsID.Text);
-            protocolParser.ActsLeft = int.Parse(txtActsLeft.Text);
+            protocolParser.ActsStep = int.TryParse(txtActsStep.Text, out int step) ? step : 0;
+            protocolParser.ActsID = int.TryParse(txtActsID.Text, out int id) ? id : 0;
+            protocolParser.ActsLeft = int.TryParse(txtActsLeft.Text, out int left) ? left : 0;
             CreateDataToShow(MsgType.Acts);
         }
 

@@ -34,9 +34,9 @@ namespace WiFiModuleProtocolTester
         {
             get
             {
-                // Empty text, a lone "-" or any non-integer text reads as 0; int.Parse still
-                // throws on digit strings beyond the int range, e.g. "9999999999".
-                return Regex.IsMatch(Text, @"^-?\d+$") ? int.Parse(Text) : 0;
+                // Empty text, a lone "-", any non-integer text and digit strings beyond the int
+                // range, e.g. "9999999999", read as 0.
+                return Regex.IsMatch(Text, @"^-?\d+$") && int.TryParse(Text, out int number) ? number : 0;
             }
 
             set

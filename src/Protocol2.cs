@@ -68,7 +68,7 @@ namespace WiFiModuleProtocolTester {
 
         private dynamic IntFromBytes(byte[] bytes, int index, int len) {
             if (len == 1)
-                return (sbyte)bytes[index];
+                return bytes[index];
             else if (len == 2)
                 return IPAddress.NetworkToHostOrder(BitConverter.ToInt16(bytes, index));
             else if (len == 4)
@@ -308,7 +308,7 @@ namespace WiFiModuleProtocolTester {
 
         public byte[] GetDeviceInfoData(string model, string pin, string version, int msgSN = -1) {
             byte[] vbytes;
-            if (System.Text.RegularExpressions.Regex.IsMatch(version, @"^\d+(\.\d+){3}$")) {
+            if (System.Text.RegularExpressions.Regex.IsMatch(version, @"^\d+(\.\d+){3}$") && version.Split('.').All(s => byte.TryParse(s, out _))) {
                 var vnum = version.Split('.');
                 vbytes = vnum.Select(s => byte.Parse(s)).ToArray();
             } else {
@@ -537,6 +537,7 @@ namespace WiFiModuleProtocolTester {
                 } else {
                     OnLog(new string(' ', 26) +
                         "【校验错误】\r\n");
+                    Clear();
                 }
             }
         }

@@ -369,7 +369,7 @@ namespace WiFiModuleProtocolTester
         public byte[] GetDeviceInfoData(string model, string pin, string version)
         {
             byte[] versionBytes;
-            if (Regex.IsMatch(version, @"^\d+(\.\d+){3}$"))
+            if (Regex.IsMatch(version, @"^\d+(\.\d+){3}$") && version.Split('.').All(s => byte.TryParse(s, out _)))
             {
                 var versions = version.Split('.');
                 versionBytes = versions.Select(s => byte.Parse(s)).ToArray();
@@ -607,7 +607,7 @@ namespace WiFiModuleProtocolTester
             }
             else if (recvbufCnt == 3)
             {
-                contentLen = (int)(IntFromBytes(recvBuffer, 1, 2));
+                contentLen = (recvBuffer[1] << 8) | recvBuffer[2];
             }
             else if (recvbufCnt > 3 && recvbufCnt == (contentLen + 5))
             {
@@ -652,6 +652,7 @@ namespace WiFiModuleProtocolTester
                 else
                 {
                     this.OnLog(new String(' ', 26) + "【校验错误】\r\n");
+                    Clear();
                 }
             }
         }

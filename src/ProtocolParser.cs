@@ -309,9 +309,10 @@ namespace WiFiModuleProtocolTester
         {
             // The input is space-separated hex bytes. For example, "AA 0f 5" becomes {0xAA, 0x0F,
             // 0x05}. Repeated spaces are ignored, and empty input gives an empty array. A token
-            // that is not hex or is above FF makes byte.Parse throw.
+            // that is not hex or is above FF is no frame, so nothing is drawn.
             string[] strs = this.txtData.Text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            this.dataParser1.Data = strs.Select(s => byte.Parse(s, System.Globalization.NumberStyles.HexNumber)).ToArray();
+            this.dataParser1.Data = strs.All(s => byte.TryParse(s, System.Globalization.NumberStyles.HexNumber, null, out _)) ?
+                strs.Select(s => byte.Parse(s, System.Globalization.NumberStyles.HexNumber)).ToArray() : null;
         }
 
         private void cmbMsgType_SelectedIndexChanged(object sender, EventArgs e)
@@ -380,6 +381,8 @@ namespace WiFiModuleProtocolTester
 
         private void txtMsgSN_ValueChanged(object sender, EventArgs e)
         {
+            if (cmbMsgType.SelectedValue == null)
+                return;
             PrivateCreateData((MsgType)cmbMsgType.SelectedValue);
         }
 

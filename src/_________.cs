@@ -34,8 +34,8 @@ namespace WiFiModuleProtocolTester
         {
             get
             {
-                // An empty box reads as -1. Digits that exceed int range make int.Parse throw.
-                return this.txtFrom.Text == "" ? -1 : int.Parse(this.txtFrom.Text);
+                // An empty box, or text that is no int, reads as -1.
+                return int.TryParse(this.txtFrom.Text, out int from) ? from : -1;
             }
             set
             {
@@ -50,7 +50,7 @@ namespace WiFiModuleProtocolTester
         {
             get
             {
-                return this.txtTo.Text == "" ? -1 : int.Parse(this.txtTo.Text);
+                return int.TryParse(this.txtTo.Text, out int to) ? to : -1;
             }
             set
             {
@@ -206,6 +206,8 @@ namespace WiFiModuleProtocolTester
             get { return colapsed; }
             set
             {
+                // Setting the current state again changes nothing, so the saved height is kept.
+                if (colapsed == value) return;
                 // The flag is set first so that OnPaint, triggered by the height change below,
                 // draws the matching arrow.
                 colapsed = value;

@@ -35,8 +35,10 @@ namespace WiFiModuleProtocolTester.Tests
             p.Start();
             Assert.Equal(Line.Hex("fb 00 05 09 05 00 01 00 01 05 15"), p.GetPostStatusData(new[] { new DeviceProperty(1, 5, 1) }, 9));
             foreach (var b in Line.Hex("fb 00 00 01 84 80")) p.RecvByte(b);
-            Assert.Equal(new[] { "fb 00 00 64 04 63", "fb 00 01 01 00 04 01" }, sent);
-            Assert.Equal(ProtocolEvent.Query, Assert.Single(events));
+            // A one-byte value above 127 is read unsigned and reported back in one byte.
+            foreach (var b in Line.Hex("fb 00 05 02 07 00 01 00 01 c8 d3")) p.RecvByte(b);
+            Assert.Equal(new[] { "fb 00 00 64 04 63", "fb 00 01 01 00 04 01", "fb 00 05 65 05 00 01 00 01 c8 34" }, sent);
+            Assert.Equal(new[] { ProtocolEvent.Query, ProtocolEvent.Control }, events.ToArray());
         }
     }
 }

@@ -46,17 +46,22 @@ namespace WiFiModuleProtocolTester.Tests
                 App.Get<TextBox>(editor, "txtModel").Text = "M200";
                 App.Click(editor, "btnAddFault_Click");
                 ((ValueDescUC)App.Get<Panel>(editor, "pFaults").Controls[2]).Description = "漏电";
+                // After a delete the next code still follows the highest one.
+                App.Get<CheckBox>(App.Get<Panel>(editor, "pFaults").Controls[0], "chkSelect").Checked = true;
+                App.Click(editor, "btnDeleteFault_Click");
+                App.Click(editor, "btnAddFault_Click");
+                ((ValueDescUC)App.Get<Panel>(editor, "pFaults").Controls[2]).Description = "缺水";
                 App.Click(editor, "btnOK_Click");
             });
             app.Finish();
             var expected = Sample.Info();
             expected.ModelType = "M200";
-            expected.Faults = new List<ValueDescription> { new ValueDescription(1, "缺水"), new ValueDescription(3, "过热"), new ValueDescription(4, "漏电") };
+            expected.Faults = new List<ValueDescription> { new ValueDescription(3, "过热"), new ValueDescription(4, "漏电"), new ValueDescription(5, "缺水") };
             Assert.Equal(Json(expected, Path.Combine(app.Dir, "expected.info")), File.ReadAllText(path));
             app.Ui(() =>
             {
                 Assert.Equal("M200", App.Get<TextBox>(main, "txtModel").Text);
-                Assert.Equal("4：漏电", App.Get<Panel>(main, "pFaults").Controls[2].Text);
+                Assert.Equal("4：漏电", App.Get<Panel>(main, "pFaults").Controls[1].Text);
             });
             // Loading the file again leaves the status and fault boxes at their height.
             Func<int[]> heights = () => app.Ui(() => new[] { App.Get<GroupBox>(main, "gbProperties").Height, App.Get<GroupBox>(main, "gbFault").Height });
@@ -77,12 +82,15 @@ namespace WiFiModuleProtocolTester.Tests
             {
                 App.Click(editor, "btnNew_Click");
                 App.Get<TextBox>(editor, "txtModel").Text = "N1";
+                // A part above 255 is no version, and is saved as 0.0.0.0.
+                App.Get<TextBox>(editor, "txtVersion").Text = "1.2.3.300";
             });
             string exported = Path.Combine(app.Dir, "new.info");
             app.ChooseFile(app.Modal(() => App.Click(editor, "btnExport_Click")), exported);
             app.Finish();
             var info = JsonManager.ReadJsonFile(exported);
             Assert.Equal("N1", info.ModelType);
+            Assert.Equal(new byte[4], info.Version);
             Assert.Empty(info.Faults);
             Assert.Empty(info.Ranges.Cast<object>().Concat(info.Enums).Concat(info.Strings).Concat(info.BytesGroups));
             Assert.Equal(exported, Settings.Default.DeviceInfoFilePath);
@@ -155,6 +163,11 @@ namespace WiFiModuleProtocolTester.Tests
             app.Ui(() =>
             {
                 Assert.Equal(new object[] { PropertyType.Range, "温度", 1, 9 }, new object[] { edit.PropertyType, edit.Description, edit.RangeFrom, edit.RangeTo });
+                // Digits beyond an int read as 0 when the box is left.
+                var from = App.Get<NumberTextBox>(edit, "txtFrom");
+                from.Text = "99999999999";
+                App.Call(from, "OnLeave", EventArgs.Empty);
+                Assert.Equal("0", from.Text);
                 edit.RangeTo = 20;
                 edit.DialogResult = DialogResult.OK;
             });

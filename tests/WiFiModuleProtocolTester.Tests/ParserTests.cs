@@ -48,6 +48,9 @@ namespace WiFiModuleProtocolTester.Tests
                 parser.Properties = new List<DeviceProperty> { new DeviceProperty(1, 20, 2), new DeviceProperty(5, "abc", 3) };
                 parser.Faults = new byte[] { 1, 3 };
                 parser.SSID = "AB";
+                // The serial number changes while no type is selected, as at window start.
+                App.Get<ComboBox>(parser, "cmbMsgType").SelectedIndex = -1;
+                parser.MsgSN = 1;
                 foreach (MsgType type in Enum.GetValues(typeof(MsgType)))
                 {
                     parser.CreateData(type);
@@ -67,6 +70,9 @@ namespace WiFiModuleProtocolTester.Tests
         [InlineData("fb 00 01 07 08 01 0c", true)]
         [InlineData("fc 00 01 08 01 06", true)]
         [InlineData("fa 02 00 00", true)]
+        [InlineData("fb 00 00 00 7f 7a", true)]
+        [InlineData("fc 00 00 7f 7b", true)]
+        [InlineData("fc 00 01 08 01 0g", false)]
         [InlineData("fc 00 01 08 01 07", false)]
         [InlineData("fc 00 02 08 01 06", false)]
         public void TypedHexIsDrawnWhenItIsAFrame(string hex, bool accepted)

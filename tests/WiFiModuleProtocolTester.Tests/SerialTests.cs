@@ -88,7 +88,8 @@ namespace WiFiModuleProtocolTester.Tests
         {
             using (var line = new Line(app))
             {
-                line.Send("aa 16 fe 00 01 03 41 42 43 03 06 a0 b1 c2 d3 e4 f5 04 02 01 0a 05 01 58");
+                // A frame too short for its header is dropped, and the next one is read.
+                line.Send("aa 01 ff aa 16 fe 00 01 03 41 42 43 03 06 a0 b1 c2 d3 e4 f5 04 02 01 0a 05 01 58");
                 line.WaitLog("【模块信息】\r\n型号:X\r\n固件版本:1.10\r\nMAC:A0:B1:C2:D3:E4:F5\r\nID:ABC");
             }
         }
@@ -333,6 +334,9 @@ namespace WiFiModuleProtocolTester.Tests
                 Assert.Equal(new byte[] { 0 }, line.Expect(0x08));
                 line.Click("btnActsSend_Click");
                 Assert.Equal(Line.Hex("03 02 00 00 00 07 00 00 00 3c"), line.Expect(0x22));
+                line.Ui(() => line.Get<TextBox>("txtActsLeft").Text = "");
+                line.Click("btnActsSend_Click");
+                Assert.Equal(Line.Hex("03 02 00 00 00 07 00 00 00 00"), line.Expect(0x22));
                 line.Click("btnScan_Click");
                 Assert.Equal(Line.Hex("41 42"), line.Expect(0x06));
                 line.Click("btnNettime_Click");
