@@ -282,7 +282,8 @@ namespace WiFiModuleProtocolTester
             }
 
             valueDescCtrls.RemoveAll(ctrl => ctrl.IsSelected);
-            // Returns null when every row was deleted, so the next added value starts again at 0.
+            // Returns null when every row was deleted. The next added value comes from the rows
+            // themselves (see btnAddValue_Click), not from vdus.
             vdus = valueDescCtrls.FirstOrDefault();
         }
         
