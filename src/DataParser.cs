@@ -11,8 +11,8 @@ namespace WiFiModuleProtocolTester
     public class DataParser : UserControl
     {
         /// <summary>
-        /// This is the width in pixels of one byte cell (21). It must match the literal 0x15 used
-        /// by Draw, DrawBytesNote and Paint.
+        /// This is the width in pixels of one byte cell (21), used by Draw, DrawBytesNote and
+        /// Paint.
         /// </summary>
         private const int AByteWidth = 0x15;
         private const int ALineHeight = 14;
@@ -26,46 +26,46 @@ namespace WiFiModuleProtocolTester
 
         public DataParser()
         {
-            this.Protocol2CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol2.Msg.Ack, "   应答");
-            this.Protocol2CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol2.Msg.Test, " 通信测试");
-            this.Protocol2CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol2.Msg.SetDeviceInfo, "   设置\n 设备信息");
-            this.Protocol2CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol2.Msg.Heartbeat, "   心跳");
-            this.Protocol2CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol2.Msg.Query, "   查询");
-            this.Protocol2CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol2.Msg.PostStatus, " 状态上报");
-            this.Protocol2CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol2.Msg.Scan, " 搜索SSID");
-            this.Protocol2CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol2.Msg.Control, "   控制");
-            this.Protocol2CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol2.Msg.Netcfg, " 网络配置");
-            this.Protocol2CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol2.Msg.Fault, " 故障上报");
-            this.Protocol2CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol2.Msg.Upgrade, " 固件升级");
-            this.Protocol2CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol2.Msg.Nettime, " 网络时间");
-            this.Protocol2CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol2.Msg.Reset, "   恢复\n 出厂设置");
-            this.Protocol2CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol2.Msg.DeviceSelfcheck, " 设备自检");
-            this.Protocol2CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol2.Msg.DeviceSelfcheckResult, "   设备\n 自检结果");
-            this.Protocol2CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol2.Msg.Selfcheck, "   自检");
-            this.Protocol2CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol2.Msg.ActsSend, "云菜谱下发");
-            this.Protocol2CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol2.Msg.ActsControl, "云菜谱控制");
-            this.Protocol2CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol2.Msg.ActsPost, "  云菜谱\n 状态上报");
-            this.Protocol2CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol2.Msg.OtherConfig, "   设置\n 其他平台");
-            this.Protocol3CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol3.Msg.Ack, "应答");
-            this.Protocol3CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol3.Msg.Test, "通信测试");
-            this.Protocol3CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol3.Msg.SetDeviceInfo, "  设置\n设备信息");
-            this.Protocol3CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol3.Msg.Heartbeat, "心跳");
-            this.Protocol3CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol3.Msg.Query, "查询");
-            this.Protocol3CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol3.Msg.PostStatus, "状态上报");
-            this.Protocol3CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol3.Msg.Scan, "搜索SSID");
-            this.Protocol3CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol3.Msg.Control, "控制");
-            this.Protocol3CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol3.Msg.Netcfg, "网络配置");
-            this.Protocol3CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol3.Msg.Fault, "故障上报");
-            this.Protocol3CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol3.Msg.Upgrade, "固件升级");
-            this.Protocol3CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol3.Msg.Nettime, "网络时间");
-            this.Protocol3CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol3.Msg.Reset, "  恢复\n出厂设置");
-            this.Protocol3CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol3.Msg.DeviceSelfcheck, "设备自检");
-            this.Protocol3CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol3.Msg.DeviceSelfcheckResult, "  设备\n自检结果");
-            this.Protocol3CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol3.Msg.Selfcheck, "自检");
-            this.Protocol3CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol3.Msg.ActsSend, "云菜谱下发");
-            this.Protocol3CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol3.Msg.ActsControl, "云菜谱控制");
-            this.Protocol3CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol3.Msg.ActsPost, " 云菜谱\n状态上报");
-            this.Protocol3CmdTypeDic.Add(global::WiFiModuleProtocolTester.Protocol3.Msg.OtherConfig, "  设置\n其他平台");
+            this.Protocol2CmdTypeDic.Add(Protocol2.Msg.Ack, "   应答");
+            this.Protocol2CmdTypeDic.Add(Protocol2.Msg.Test, " 通信测试");
+            this.Protocol2CmdTypeDic.Add(Protocol2.Msg.SetDeviceInfo, "   设置\n 设备信息");
+            this.Protocol2CmdTypeDic.Add(Protocol2.Msg.Heartbeat, "   心跳");
+            this.Protocol2CmdTypeDic.Add(Protocol2.Msg.Query, "   查询");
+            this.Protocol2CmdTypeDic.Add(Protocol2.Msg.PostStatus, " 状态上报");
+            this.Protocol2CmdTypeDic.Add(Protocol2.Msg.Scan, " 搜索SSID");
+            this.Protocol2CmdTypeDic.Add(Protocol2.Msg.Control, "   控制");
+            this.Protocol2CmdTypeDic.Add(Protocol2.Msg.Netcfg, " 网络配置");
+            this.Protocol2CmdTypeDic.Add(Protocol2.Msg.Fault, " 故障上报");
+            this.Protocol2CmdTypeDic.Add(Protocol2.Msg.Upgrade, " 固件升级");
+            this.Protocol2CmdTypeDic.Add(Protocol2.Msg.Nettime, " 网络时间");
+            this.Protocol2CmdTypeDic.Add(Protocol2.Msg.Reset, "   恢复\n 出厂设置");
+            this.Protocol2CmdTypeDic.Add(Protocol2.Msg.DeviceSelfcheck, " 设备自检");
+            this.Protocol2CmdTypeDic.Add(Protocol2.Msg.DeviceSelfcheckResult, "   设备\n 自检结果");
+            this.Protocol2CmdTypeDic.Add(Protocol2.Msg.Selfcheck, "   自检");
+            this.Protocol2CmdTypeDic.Add(Protocol2.Msg.ActsSend, "云菜谱下发");
+            this.Protocol2CmdTypeDic.Add(Protocol2.Msg.ActsControl, "云菜谱控制");
+            this.Protocol2CmdTypeDic.Add(Protocol2.Msg.ActsPost, "  云菜谱\n 状态上报");
+            this.Protocol2CmdTypeDic.Add(Protocol2.Msg.OtherConfig, "   设置\n 其他平台");
+            this.Protocol3CmdTypeDic.Add(Protocol3.Msg.Ack, "应答");
+            this.Protocol3CmdTypeDic.Add(Protocol3.Msg.Test, "通信测试");
+            this.Protocol3CmdTypeDic.Add(Protocol3.Msg.SetDeviceInfo, "  设置\n设备信息");
+            this.Protocol3CmdTypeDic.Add(Protocol3.Msg.Heartbeat, "心跳");
+            this.Protocol3CmdTypeDic.Add(Protocol3.Msg.Query, "查询");
+            this.Protocol3CmdTypeDic.Add(Protocol3.Msg.PostStatus, "状态上报");
+            this.Protocol3CmdTypeDic.Add(Protocol3.Msg.Scan, "搜索SSID");
+            this.Protocol3CmdTypeDic.Add(Protocol3.Msg.Control, "控制");
+            this.Protocol3CmdTypeDic.Add(Protocol3.Msg.Netcfg, "网络配置");
+            this.Protocol3CmdTypeDic.Add(Protocol3.Msg.Fault, "故障上报");
+            this.Protocol3CmdTypeDic.Add(Protocol3.Msg.Upgrade, "固件升级");
+            this.Protocol3CmdTypeDic.Add(Protocol3.Msg.Nettime, "网络时间");
+            this.Protocol3CmdTypeDic.Add(Protocol3.Msg.Reset, "  恢复\n出厂设置");
+            this.Protocol3CmdTypeDic.Add(Protocol3.Msg.DeviceSelfcheck, "设备自检");
+            this.Protocol3CmdTypeDic.Add(Protocol3.Msg.DeviceSelfcheckResult, "  设备\n自检结果");
+            this.Protocol3CmdTypeDic.Add(Protocol3.Msg.Selfcheck, "自检");
+            this.Protocol3CmdTypeDic.Add(Protocol3.Msg.ActsSend, "云菜谱下发");
+            this.Protocol3CmdTypeDic.Add(Protocol3.Msg.ActsControl, "云菜谱控制");
+            this.Protocol3CmdTypeDic.Add(Protocol3.Msg.ActsPost, " 云菜谱\n状态上报");
+            this.Protocol3CmdTypeDic.Add(Protocol3.Msg.OtherConfig, "  设置\n其他平台");
             this.InitializeComponent();
         }
 
@@ -74,22 +74,22 @@ namespace WiFiModuleProtocolTester
         /// </summary>
         private static string Split(params string[] args)
         {
-            return string.Join(Environment.NewLine, args.Where<string>(s => !string.IsNullOrEmpty(s)));
+            return string.Join(Environment.NewLine, args.Where(s => !string.IsNullOrEmpty(s)));
         }
 
-        private void DrawContent(Graphics g, global::WiFiModuleProtocolTester.Protocol3.Msg msg, ref int i)
+        private void DrawContent(Graphics g, Protocol3.Msg msg, ref int i)
         {
             switch (msg)
             {
-                case global::WiFiModuleProtocolTester.Protocol3.Msg.Ack:
-                case global::WiFiModuleProtocolTester.Protocol3.Msg.Test:
+                case Protocol3.Msg.Ack:
+                case Protocol3.Msg.Test:
                     return;
 
-                case global::WiFiModuleProtocolTester.Protocol3.Msg.SetDeviceInfo:
+                case Protocol3.Msg.SetDeviceInfo:
                 {
                     // A zero body length (bytes 1..2, big-endian) marks a request without payload,
                     // so nothing is drawn for it.
-                    if (BitConverter.ToInt16(this.Data.Take<byte>(3).Reverse<byte>().ToArray<byte>(), 0) != 0)
+                    if (BitConverter.ToInt16(this.Data.Take(3).Reverse().ToArray(), 0) != 0)
                     {
                         string[] versionNotes = new string[] { "协议版本", " (固定)" };
                         Draw(g, 1, ColorVersion, Split(versionNotes), ref i, true, false, new Point(15, 0));
@@ -109,7 +109,7 @@ namespace WiFiModuleProtocolTester
                     }
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol3.Msg.Heartbeat:
+                case Protocol3.Msg.Heartbeat:
                 {
                     // The heartbeat status byte is packed as 4 bits of network-config state, 3
                     // bits of signal and 1 online bit. For example, 0x25 gives state 2, signal 2
@@ -127,13 +127,13 @@ namespace WiFiModuleProtocolTester
                     Draw(g, 1, ColorValue, str2, ref i, true, true, new Point(50, 0));
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol3.Msg.Query:
+                case Protocol3.Msg.Query:
                     return;
 
-                case global::WiFiModuleProtocolTester.Protocol3.Msg.PostStatus:
-                case global::WiFiModuleProtocolTester.Protocol3.Msg.Control:
+                case Protocol3.Msg.PostStatus:
+                case Protocol3.Msg.Control:
                 {
-                    short bodyLength = BitConverter.ToInt16(this.Data.Take<byte>(3).Reverse<byte>().ToArray<byte>(), 0);
+                    short bodyLength = BitConverter.ToInt16(this.Data.Take(3).Reverse().ToArray(), 0);
                     // A body of exactly three bytes is a control reply: a two-byte attribute ID
                     // and one result byte, where 1 means success.
                     if (bodyLength == 3)
@@ -141,7 +141,7 @@ namespace WiFiModuleProtocolTester
                         // Take(i+2).Reverse() puts the two bytes at i and i+1 first, reversed.
                         // BitConverter on a little-endian host then reads them as a big-endian
                         // 16-bit value.
-                        string[] idNotes = new string[] { "属性ID", BitConverter.ToInt16(this.Data.Take<byte>(i + 2).Reverse<byte>().ToArray<byte>(), 0).ToString() };
+                        string[] idNotes = new string[] { "属性ID", BitConverter.ToInt16(this.Data.Take(i + 2).Reverse().ToArray(), 0).ToString() };
                         Draw(g, 2, ColorLength, Split(idNotes), ref i, true, false, new Point());
                         Draw(g, 1, ColorValue, (this.Data[i] == 1) ? "控制成功" : "控制失败", ref i, true, true, new Point());
                     }
@@ -159,7 +159,7 @@ namespace WiFiModuleProtocolTester
                             total += attrLength + 4;
                             string[] headerNotes = new string[] { Convert.ToString(attrType, 2).PadLeft(3, '0') + ":", "类型:" + ((attrType == 0) ? "整型" : "字符串"), Convert.ToString(attrLength, 2).PadLeft(13, '0') + ":", "长度:" + attrLength };
                             Draw(g, 2, ColorLength, Split(headerNotes), ref i, true, false, new Point(12, 0));
-                            string[] idNotes = new string[] { "属性ID", BitConverter.ToInt16(this.Data.Take<byte>(i + 2).Reverse<byte>().ToArray<byte>(), 0).ToString() };
+                            string[] idNotes = new string[] { "属性ID", BitConverter.ToInt16(this.Data.Take(i + 2).Reverse().ToArray(), 0).ToString() };
                             Draw(g, 2, ColorLength, Split(idNotes), ref i, true, true, new Point());
                             string text;
                             if (attrType == 1)
@@ -175,11 +175,11 @@ namespace WiFiModuleProtocolTester
                                 }
                                 else if (attrLength == 2)
                                 {
-                                    text = BitConverter.ToInt16(this.Data.Take<byte>(i + attrLength).Reverse<byte>().ToArray<byte>(), 0).ToString();
+                                    text = BitConverter.ToInt16(this.Data.Take(i + attrLength).Reverse().ToArray(), 0).ToString();
                                 }
                                 else if (attrLength == 4)
                                 {
-                                    text = BitConverter.ToInt32(this.Data.Take<byte>(i + attrLength).Reverse<byte>().ToArray<byte>(), 0).ToString();
+                                    text = BitConverter.ToInt32(this.Data.Take(i + attrLength).Reverse().ToArray(), 0).ToString();
                                 }
                             }
                             Draw(g, attrLength, ColorValue, text, ref i, true, true, new Point(7, 0));
@@ -194,14 +194,14 @@ namespace WiFiModuleProtocolTester
                     }
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol3.Msg.Netcfg:
+                case Protocol3.Msg.Netcfg:
                 {
                     string[] netcfgNotes = new string[] { (this.Data[i] == 0) ? "停止" : "开始", "配网" };
                     Draw(g, 1, ColorValue, Split(netcfgNotes), ref i, true, false, new Point(-7, 0));
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol3.Msg.Fault:
-                case global::WiFiModuleProtocolTester.Protocol3.Msg.DeviceSelfcheckResult:
+                case Protocol3.Msg.Fault:
+                case Protocol3.Msg.DeviceSelfcheckResult:
                 {
                     string[] faultNotes = new string[] { "一字节", "一故障" };
                     // Fault data fills the whole body: the frame length minus the five header
@@ -210,7 +210,7 @@ namespace WiFiModuleProtocolTester
                     Draw(g, this.Data.Length - 5, ColorValue, Split(faultNotes), ref i, true, false, new Point(-8, 0));
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol3.Msg.Upgrade:
+                case Protocol3.Msg.Upgrade:
                 {
                     string[] stepNames = new string[] { "升级通知", Split(new string[] { "固件", "信息" }), "固件读取", "升级完成" };
                     byte step = this.Data[i];
@@ -221,7 +221,7 @@ namespace WiFiModuleProtocolTester
                     {
                         case 1:
                         {
-                            string[] versionNotes = new string[] { "新固件版本", string.Join<byte>(".", this.Data.Skip<byte>(i).Take<byte>(4)) };
+                            string[] versionNotes = new string[] { "新固件版本", string.Join(".", this.Data.Skip(i).Take(4)) };
                             Draw(g, 4, ColorValue, Split(versionNotes), ref i, true, true, new Point(5, 0));
                             return;
                         }
@@ -229,10 +229,10 @@ namespace WiFiModuleProtocolTester
                         {
                             // For step 2, a body of length 1 holds only the step byte, so the
                             // firmware fields are drawn only when there is more.
-                            if (BitConverter.ToInt16(this.Data.Take<byte>(3).Reverse<byte>().ToArray<byte>(), 0) != 1)
+                            if (BitConverter.ToInt16(this.Data.Take(3).Reverse().ToArray(), 0) != 1)
                             {
-                                Draw(g, 4, ColorValue, string.Join<byte>(".", this.Data.Skip<byte>(i).Take<byte>(4)), ref i, true, true, new Point());
-                                string[] sizeNotes = new string[] { "固件大小", BitConverter.ToInt32(this.Data.Skip<byte>(i).Take<byte>(4).Reverse<byte>().ToArray<byte>(), 0).ToString() };
+                                Draw(g, 4, ColorValue, string.Join(".", this.Data.Skip(i).Take(4)), ref i, true, true, new Point());
+                                string[] sizeNotes = new string[] { "固件大小", BitConverter.ToInt32(this.Data.Skip(i).Take(4).Reverse().ToArray(), 0).ToString() };
                                 Draw(g, 4, ColorValue, Split(sizeNotes), ref i, true, false, new Point());
                                 Draw(g, 0x10, ColorValue, "MD5", ref i, true, true, new Point());
                                 Draw(g, 4, ColorValue, "CRC32", ref i, true, false, new Point());
@@ -243,10 +243,10 @@ namespace WiFiModuleProtocolTester
                         {
                             // A step-3 body of exactly 7 bytes (step, offset, length) carries no
                             // firmware content.
-                            bool hasContent = BitConverter.ToInt16(this.Data.Take<byte>(3).Reverse<byte>().ToArray<byte>(), 0) != 7;
-                            string[] offsetNotes = new string[] { "偏移地址", BitConverter.ToInt32(this.Data.Skip<byte>(i).Take<byte>(4).Reverse<byte>().ToArray<byte>(), 0).ToString() };
+                            bool hasContent = BitConverter.ToInt16(this.Data.Take(3).Reverse().ToArray(), 0) != 7;
+                            string[] offsetNotes = new string[] { "偏移地址", BitConverter.ToInt32(this.Data.Skip(i).Take(4).Reverse().ToArray(), 0).ToString() };
                             Draw(g, 4, ColorValue, Split(offsetNotes), ref i, true, true, new Point());
-                            short contentLength = BitConverter.ToInt16(this.Data.Skip<byte>(i).Take<byte>(2).Reverse<byte>().ToArray<byte>(), 0);
+                            short contentLength = BitConverter.ToInt16(this.Data.Skip(i).Take(2).Reverse().ToArray(), 0);
                             Draw(g, 2, ColorLength, "长度:" + contentLength.ToString(), ref i, true, false, new Point());
                             if (hasContent)
                             {
@@ -261,22 +261,22 @@ namespace WiFiModuleProtocolTester
                         }
                         case 4:
                         {
-                            string[] versionNotes = new string[] { "固件版本", string.Join<byte>(".", this.Data.Skip<byte>(i).Take<byte>(4)) };
+                            string[] versionNotes = new string[] { "固件版本", string.Join(".", this.Data.Skip(i).Take(4)) };
                             Draw(g, 4, ColorValue, Split(versionNotes), ref i, true, true, new Point(5, 0));
                             return;
                         }
                     }
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol3.Msg.Nettime:
+                case Protocol3.Msg.Nettime:
                 {
-                    if (BitConverter.ToInt16(this.Data.Take<byte>(3).Reverse<byte>().ToArray<byte>(), 0) != 0)
+                    if (BitConverter.ToInt16(this.Data.Take(3).Reverse().ToArray(), 0) != 0)
                     {
                         // The time zone is a signed byte shown with an explicit sign. For example,
                         // 0xF8 is shown as -8.
                         string[] zoneNotes = new string[] { "时区", ((sbyte) this.Data[i]).ToString("+#;-#;0") };
                         Draw(g, 1, ColorValue, Split(zoneNotes), ref i, true, false, new Point());
-                        string[] secondsNotes = new string[] { "总秒数", BitConverter.ToInt32(this.Data.Take<byte>(i + 4).Reverse<byte>().ToArray<byte>(), 0).ToString() };
+                        string[] secondsNotes = new string[] { "总秒数", BitConverter.ToInt32(this.Data.Take(i + 4).Reverse().ToArray(), 0).ToString() };
                         Draw(g, 4, ColorValue, Split(secondsNotes), ref i, true, true, new Point(5, 0));
                         // The year is stored as an offset from 2000 (0x7D0), so 0x18 is shown as
                         // 2024.
@@ -289,25 +289,25 @@ namespace WiFiModuleProtocolTester
                     }
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol3.Msg.Reset:
+                case Protocol3.Msg.Reset:
                     Draw(g, 3, ColorValue, "YES", ref i, true, false, new Point());
                     return;
 
-                case global::WiFiModuleProtocolTester.Protocol3.Msg.DeviceSelfcheck:
+                case Protocol3.Msg.DeviceSelfcheck:
                 {
                     string[] selfcheckNotes = new string[] { "自检", "类型" };
                     Draw(g, 1, ColorValue, Split(selfcheckNotes), ref i, true, false, new Point(-7, 0));
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol3.Msg.Selfcheck:
+                case Protocol3.Msg.Selfcheck:
                     return;
 
-                case global::WiFiModuleProtocolTester.Protocol3.Msg.Scan:
+                case Protocol3.Msg.Scan:
                 {
                     // First pass: walks the length-prefixed SSID entries to check that they add up
                     // exactly to the body. If they overshoot, the body is treated as one raw
                     // keyword rather than a list of SSIDs.
-                    int bodyLength = BitConverter.ToInt16(this.Data.Take<byte>(3).Reverse<byte>().ToArray<byte>(), 0);
+                    int bodyLength = BitConverter.ToInt16(this.Data.Take(3).Reverse().ToArray(), 0);
                     int total = 0;
                     bool isKeyword = false;
                     while (true)
@@ -347,7 +347,7 @@ namespace WiFiModuleProtocolTester
                     }
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol3.Msg.ActsSend:
+                case Protocol3.Msg.ActsSend:
                 {
                     Draw(g, 4, ColorValue, "菜谱ID", ref i, true, false, new Point());
                     byte stepCount = this.Data[i];
@@ -371,7 +371,7 @@ namespace WiFiModuleProtocolTester
                     }
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol3.Msg.ActsControl:
+                case Protocol3.Msg.ActsControl:
                 {
                     string[] controlNames = new string[] { Split(new string[] { "无菜谱", " 下发" }), Split(new string[] { "步骤", "执行" }), Split(new string[] { "步骤", "暂停" }) };
                     // The byte value indexes directly into a three-entry table, so values above 2
@@ -379,17 +379,17 @@ namespace WiFiModuleProtocolTester
                     Draw(g, 1, ColorValue, controlNames[this.Data[i]], ref i, true, false, new Point(-8, 0));
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol3.Msg.ActsPost:
+                case Protocol3.Msg.ActsPost:
                 {
                     string[] stateNames = new string[] { "无菜谱下发", "菜谱未执行", "步骤暂停", "步骤执行中", "步骤完成", Split(new string[] { "步骤操作完成", "  自动暂停" }) };
                     // The state byte indexes a six-entry table, so values above 5 throw.
                     Draw(g, 1, ColorValue, stateNames[this.Data[i]], ref i, true, false, new Point(12, 0));
                     Draw(g, 1, ColorValue, "步骤" + this.Data[i], ref i, true, true, new Point(18, 0));
-                    Draw(g, 4, ColorValue, "菜谱ID:" + BitConverter.ToInt32(this.Data.Take<byte>(i + 4).Reverse<byte>().ToArray<byte>(), 0), ref i, true, false, new Point(15, 0));
-                    Draw(g, 4, ColorValue, "剩余时间" + BitConverter.ToInt32(this.Data.Take<byte>(i + 4).Reverse<byte>().ToArray<byte>(), 0), ref i, true, true, new Point());
+                    Draw(g, 4, ColorValue, "菜谱ID:" + BitConverter.ToInt32(this.Data.Take(i + 4).Reverse().ToArray(), 0), ref i, true, false, new Point(15, 0));
+                    Draw(g, 4, ColorValue, "剩余时间" + BitConverter.ToInt32(this.Data.Take(i + 4).Reverse().ToArray(), 0), ref i, true, true, new Point());
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol3.Msg.OtherConfig:
+                case Protocol3.Msg.OtherConfig:
                 {
                     string[] platformNames = new string[] { "京东智能", Split(new string[] { "  微信", "硬件平台" }), "国美云智" };
                     byte platform = this.Data[i];
@@ -400,11 +400,11 @@ namespace WiFiModuleProtocolTester
                         byte length = this.Data[i];
                         Draw(g, 1, ColorLength, "长度", ref i, true, true, new Point(15, 0));
                         string[] modelNotes = new string[] { "产品型号", System.Text.Encoding.ASCII.GetString(this.Data, i, length) };
-                        Draw(g, (int) length, ColorValue, Split(modelNotes), ref i, true, false, new Point());
+                        Draw(g, length, ColorValue, Split(modelNotes), ref i, true, false, new Point());
                         length = this.Data[i];
                         Draw(g, 1, ColorLength, "长度", ref i, true, true, new Point());
                         string[] pinNotes = new string[] { "产品PIN码", System.Text.Encoding.ASCII.GetString(this.Data, i, length) };
-                        Draw(g, (int) length, ColorValue, Split(pinNotes), ref i, true, false, new Point());
+                        Draw(g, length, ColorValue, Split(pinNotes), ref i, true, false, new Point());
                     }
                     else
                     {
@@ -419,20 +419,20 @@ namespace WiFiModuleProtocolTester
             }
         }
 
-        private void DrawContent(Graphics g, global::WiFiModuleProtocolTester.Protocol2.Msg msg, ref int i)
+        private void DrawContent(Graphics g, Protocol2.Msg msg, ref int i)
         {
             switch (msg)
             {
-                case global::WiFiModuleProtocolTester.Protocol2.Msg.Ack:
+                case Protocol2.Msg.Ack:
                 {
                     string[] args = new string[] { "回复的", "消息", "类型" };
                     Draw(g, 1, ColorCmdType, Split(args), ref i, true, false, new Point());
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol2.Msg.Test:
+                case Protocol2.Msg.Test:
                     return;
 
-                case global::WiFiModuleProtocolTester.Protocol2.Msg.SetDeviceInfo:
+                case Protocol2.Msg.SetDeviceInfo:
                 {
                     string[] versionNotes = new string[] { "协议版本", " (固定)" };
                     Draw(g, 1, ColorVersion, Split(versionNotes), ref i, true, false, new Point(15, 0));
@@ -449,7 +449,7 @@ namespace WiFiModuleProtocolTester
                     Draw(g, 4, ColorValue, Split(firmwareNotes), ref i, true, false, new Point());
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol2.Msg.Heartbeat:
+                case Protocol2.Msg.Heartbeat:
                 {
                     int netcfgState = (this.Data[i] >> 4) & 15;
                     int signal = (this.Data[i] >> 1) & 7;
@@ -460,13 +460,13 @@ namespace WiFiModuleProtocolTester
                     Draw(g, 1, ColorValue, str2, ref i, true, true, new Point(50, 0));
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol2.Msg.Query:
+                case Protocol2.Msg.Query:
                     return;
 
-                case global::WiFiModuleProtocolTester.Protocol2.Msg.PostStatus:
-                case global::WiFiModuleProtocolTester.Protocol2.Msg.Control:
+                case Protocol2.Msg.PostStatus:
+                case Protocol2.Msg.Control:
                 {
-                    short bodyLength = BitConverter.ToInt16(this.Data.Take<byte>(3).Reverse<byte>().ToArray<byte>(), 0);
+                    short bodyLength = BitConverter.ToInt16(this.Data.Take(3).Reverse().ToArray(), 0);
                     int total = 0;
                     while (bodyLength != 0)
                     {
@@ -475,7 +475,7 @@ namespace WiFiModuleProtocolTester
                         total += attrLength + 4;
                         string[] headerNotes = new string[] { Convert.ToString(attrType, 2).PadLeft(3, '0') + ":", "类型:" + ((attrType == 0) ? "整型" : "字符串"), Convert.ToString(attrLength, 2).PadLeft(13, '0') + ":", "长度:" + attrLength };
                         Draw(g, 2, ColorLength, Split(headerNotes), ref i, true, false, new Point(12, 0));
-                        string[] idNotes = new string[] { "属性ID", BitConverter.ToInt16(this.Data.Take<byte>(i + 2).Reverse<byte>().ToArray<byte>(), 0).ToString() };
+                        string[] idNotes = new string[] { "属性ID", BitConverter.ToInt16(this.Data.Take(i + 2).Reverse().ToArray(), 0).ToString() };
                         Draw(g, 2, ColorLength, Split(idNotes), ref i, true, true, new Point());
                         string text;
                         if (attrType == 1)
@@ -491,11 +491,11 @@ namespace WiFiModuleProtocolTester
                             }
                             else if (attrLength == 2)
                             {
-                                text = BitConverter.ToInt16(this.Data.Take<byte>(i + attrLength).Reverse<byte>().ToArray<byte>(), 0).ToString();
+                                text = BitConverter.ToInt16(this.Data.Take(i + attrLength).Reverse().ToArray(), 0).ToString();
                             }
                             else if (attrLength == 4)
                             {
-                                text = BitConverter.ToInt32(this.Data.Take<byte>(i + attrLength).Reverse<byte>().ToArray<byte>(), 0).ToString();
+                                text = BitConverter.ToInt32(this.Data.Take(i + attrLength).Reverse().ToArray(), 0).ToString();
                             }
                         }
                         Draw(g, attrLength, ColorValue, text, ref i, true, true, new Point(7, 0));
@@ -506,14 +506,14 @@ namespace WiFiModuleProtocolTester
                     }
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol2.Msg.Netcfg:
+                case Protocol2.Msg.Netcfg:
                 {
                     string[] netcfgNotes = new string[] { (this.Data[i] == 0) ? "停止" : "开始", "配网" };
                     Draw(g, 1, ColorValue, Split(netcfgNotes), ref i, true, false, new Point(-7, 0));
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol2.Msg.Fault:
-                case global::WiFiModuleProtocolTester.Protocol2.Msg.DeviceSelfcheckResult:
+                case Protocol2.Msg.Fault:
+                case Protocol2.Msg.DeviceSelfcheckResult:
                 {
                     string[] faultNotes = new string[] { "一字节", "一故障" };
                     // A protocol-2 header has six bytes including the checksum, so the fault bytes
@@ -521,7 +521,7 @@ namespace WiFiModuleProtocolTester
                     Draw(g, this.Data.Length - 6, ColorValue, Split(faultNotes), ref i, true, false, new Point(-8, 0));
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol2.Msg.Upgrade:
+                case Protocol2.Msg.Upgrade:
                 {
                     string[] stepNames = new string[] { "升级通知", Split(new string[] { "固件", "信息" }), "固件读取", "升级完成" };
                     byte step = this.Data[i];
@@ -529,15 +529,15 @@ namespace WiFiModuleProtocolTester
                     switch (step)
                     {
                         case 1:
-                            Draw(g, 4, ColorValue, Split(new string[] { "新固件版本", string.Join<byte>(".", this.Data.Skip<byte>(i).Take<byte>(4)) }), ref i, true, true, new Point(5, 0));
+                            Draw(g, 4, ColorValue, Split(new string[] { "新固件版本", string.Join(".", this.Data.Skip(i).Take(4)) }), ref i, true, true, new Point(5, 0));
                             return;
 
                         case 2:
                         {
-                            if (BitConverter.ToInt16(this.Data.Take<byte>(3).Reverse<byte>().ToArray<byte>(), 0) != 1)
+                            if (BitConverter.ToInt16(this.Data.Take(3).Reverse().ToArray(), 0) != 1)
                             {
-                                Draw(g, 4, ColorValue, string.Join<byte>(".", this.Data.Skip<byte>(i).Take<byte>(4)), ref i, true, true, new Point());
-                                string[] sizeNotes = new string[] { "固件大小", BitConverter.ToInt32(this.Data.Skip<byte>(i).Take<byte>(4).Reverse<byte>().ToArray<byte>(), 0).ToString() };
+                                Draw(g, 4, ColorValue, string.Join(".", this.Data.Skip(i).Take(4)), ref i, true, true, new Point());
+                                string[] sizeNotes = new string[] { "固件大小", BitConverter.ToInt32(this.Data.Skip(i).Take(4).Reverse().ToArray(), 0).ToString() };
                                 Draw(g, 4, ColorValue, Split(sizeNotes), ref i, true, false, new Point());
                                 Draw(g, 0x10, ColorValue, "MD5", ref i, true, true, new Point());
                                 Draw(g, 4, ColorValue, "CRC32", ref i, true, false, new Point());
@@ -546,10 +546,10 @@ namespace WiFiModuleProtocolTester
                         }
                         case 3:
                         {
-                            bool hasContent = BitConverter.ToInt16(this.Data.Take<byte>(3).Reverse<byte>().ToArray<byte>(), 0) != 7;
-                            string[] offsetNotes = new string[] { "偏移地址", BitConverter.ToInt32(this.Data.Skip<byte>(i).Take<byte>(4).Reverse<byte>().ToArray<byte>(), 0).ToString() };
+                            bool hasContent = BitConverter.ToInt16(this.Data.Take(3).Reverse().ToArray(), 0) != 7;
+                            string[] offsetNotes = new string[] { "偏移地址", BitConverter.ToInt32(this.Data.Skip(i).Take(4).Reverse().ToArray(), 0).ToString() };
                             Draw(g, 4, ColorValue, Split(offsetNotes), ref i, true, true, new Point());
-                            short contentLength = BitConverter.ToInt16(this.Data.Skip<byte>(i).Take<byte>(2).Reverse<byte>().ToArray<byte>(), 0);
+                            short contentLength = BitConverter.ToInt16(this.Data.Skip(i).Take(2).Reverse().ToArray(), 0);
                             Draw(g, 2, ColorLength, "长度:" + contentLength.ToString(), ref i, true, false, new Point());
                             if (hasContent)
                             {
@@ -560,17 +560,17 @@ namespace WiFiModuleProtocolTester
                             return;
                         }
                         case 4:
-                            Draw(g, 4, ColorValue, Split(new string[] { "固件版本", string.Join<byte>(".", this.Data.Skip<byte>(i).Take<byte>(4)) }), ref i, true, true, new Point(5, 0));
+                            Draw(g, 4, ColorValue, Split(new string[] { "固件版本", string.Join(".", this.Data.Skip(i).Take(4)) }), ref i, true, true, new Point(5, 0));
                             return;
                     }
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol2.Msg.Nettime:
+                case Protocol2.Msg.Nettime:
                 {
-                    if (BitConverter.ToInt16(this.Data.Take<byte>(3).Reverse<byte>().ToArray<byte>(), 0) != 0)
+                    if (BitConverter.ToInt16(this.Data.Take(3).Reverse().ToArray(), 0) != 0)
                     {
                         Draw(g, 1, ColorValue, Split(new string[] { "时区", ((sbyte) this.Data[i]).ToString("+#;-#;0") }), ref i, true, false, new Point());
-                        Draw(g, 4, ColorValue, Split(new string[] { "总秒数", BitConverter.ToInt32(this.Data.Take<byte>(i + 4).Reverse<byte>().ToArray<byte>(), 0).ToString() }), ref i, true, true, new Point(5, 0));
+                        Draw(g, 4, ColorValue, Split(new string[] { "总秒数", BitConverter.ToInt32(this.Data.Take(i + 4).Reverse().ToArray(), 0).ToString() }), ref i, true, true, new Point(5, 0));
                         Draw(g, 1, ColorValue, (0x7d0 + this.Data[i]) + "年", ref i, true, false, new Point());
                         Draw(g, 1, ColorValue, this.Data[i].ToString() + "月", ref i, true, true, new Point());
                         Draw(g, 1, ColorValue, this.Data[i].ToString() + "日", ref i, true, false, new Point());
@@ -580,24 +580,24 @@ namespace WiFiModuleProtocolTester
                     }
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol2.Msg.Reset:
+                case Protocol2.Msg.Reset:
                     Draw(g, 3, ColorValue, "YES", ref i, true, false, new Point());
                     return;
 
-                case global::WiFiModuleProtocolTester.Protocol2.Msg.DeviceSelfcheck:
+                case Protocol2.Msg.DeviceSelfcheck:
                 {
                     string[] selfcheckNotes = new string[] { "自检", "类型" };
                     Draw(g, 1, ColorValue, Split(selfcheckNotes), ref i, true, false, new Point(-7, 0));
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol2.Msg.Selfcheck:
+                case Protocol2.Msg.Selfcheck:
                     return;
 
                 // Uses the same two-pass SSID detection as protocol 3. The body length determines
                 // whether the data is a list of length-prefixed names or one keyword.
-                case global::WiFiModuleProtocolTester.Protocol2.Msg.Scan:
+                case Protocol2.Msg.Scan:
                 {
-                    int bodyLength = BitConverter.ToInt16(this.Data.Take<byte>(3).Reverse<byte>().ToArray<byte>(), 0);
+                    int bodyLength = BitConverter.ToInt16(this.Data.Take(3).Reverse().ToArray(), 0);
                     int total = 0;
                     bool isKeyword = false;
                     while (true)
@@ -636,7 +636,7 @@ namespace WiFiModuleProtocolTester
                     }
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol2.Msg.ActsSend:
+                case Protocol2.Msg.ActsSend:
                 {
                     Draw(g, 4, ColorValue, "菜谱ID", ref i, true, false, new Point());
                     byte stepCount = this.Data[i];
@@ -658,22 +658,22 @@ namespace WiFiModuleProtocolTester
                     }
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol2.Msg.ActsControl:
+                case Protocol2.Msg.ActsControl:
                 {
                     string[] controlNames = new string[] { Split(new string[] { "无菜谱", " 下发" }), Split(new string[] { "步骤", "执行" }), Split(new string[] { "步骤", "暂停" }) };
                     Draw(g, 1, ColorValue, controlNames[this.Data[i]], ref i, true, false, new Point(-8, 0));
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol2.Msg.ActsPost:
+                case Protocol2.Msg.ActsPost:
                 {
                     string[] stateNames = new string[] { "无菜谱下发", "菜谱未执行", "步骤暂停", "步骤执行中", "步骤完成", Split(new string[] { "步骤操作完成", "  自动暂停" }) };
                     Draw(g, 1, ColorValue, stateNames[this.Data[i]], ref i, true, false, new Point(12, 0));
                     Draw(g, 1, ColorValue, "步骤" + this.Data[i], ref i, true, true, new Point(18, 0));
-                    Draw(g, 4, ColorValue, "菜谱ID:" + BitConverter.ToInt32(this.Data.Take<byte>(i + 4).Reverse<byte>().ToArray<byte>(), 0), ref i, true, false, new Point(15, 0));
-                    Draw(g, 4, ColorValue, "剩余时间" + BitConverter.ToInt32(this.Data.Take<byte>(i + 4).Reverse<byte>().ToArray<byte>(), 0), ref i, true, true, new Point());
+                    Draw(g, 4, ColorValue, "菜谱ID:" + BitConverter.ToInt32(this.Data.Take(i + 4).Reverse().ToArray(), 0), ref i, true, false, new Point(15, 0));
+                    Draw(g, 4, ColorValue, "剩余时间" + BitConverter.ToInt32(this.Data.Take(i + 4).Reverse().ToArray(), 0), ref i, true, true, new Point());
                     return;
                 }
-                case global::WiFiModuleProtocolTester.Protocol2.Msg.OtherConfig:
+                case Protocol2.Msg.OtherConfig:
                 {
                     string[] platformNames = new string[] { "京东智能", Split(new string[] { "  微信", "硬件平台" }), "国美云智" };
                     byte platform = this.Data[i];
@@ -682,10 +682,10 @@ namespace WiFiModuleProtocolTester
                     {
                         byte length = this.Data[i];
                         Draw(g, 1, ColorLength, "长度", ref i, true, true, new Point(15, 0));
-                        Draw(g, (int) length, ColorValue, Split(new string[] { "产品型号", System.Text.Encoding.ASCII.GetString(this.Data, i, length) }), ref i, true, false, new Point());
+                        Draw(g, length, ColorValue, Split(new string[] { "产品型号", System.Text.Encoding.ASCII.GetString(this.Data, i, length) }), ref i, true, false, new Point());
                         length = this.Data[i];
                         Draw(g, 1, ColorLength, "长度", ref i, true, true, new Point());
-                        Draw(g, (int) length, ColorValue, Split(new string[] { "产品PIN码", System.Text.Encoding.ASCII.GetString(this.Data, i, length) }), ref i, true, false, new Point());
+                        Draw(g, length, ColorValue, Split(new string[] { "产品PIN码", System.Text.Encoding.ASCII.GetString(this.Data, i, length) }), ref i, true, false, new Point());
                     }
                     else
                     {
@@ -706,7 +706,7 @@ namespace WiFiModuleProtocolTester
         private static void DrawBytesNote(Graphics g, int index, int length, string text, Font font, bool noteOnTop, Point offset = new Point())
         {
             Size size;
-            Rectangle rect = new Rectangle(30 + (index * 0x15), 70, length * 0x15, 14);
+            Rectangle rect = new Rectangle(DataLeft + (index * AByteWidth), DataTop, length * AByteWidth, ALineHeight);
             // The text is centred horizontally over the span and placed 14 pixels clear of the
             // byte row, either above or below it. Then the caller's offset is applied, which lets
             // neighbouring notes be moved apart.
@@ -760,7 +760,7 @@ namespace WiFiModuleProtocolTester
             }
             // Each byte occupies one 21-pixel cell (AByteWidth) starting at x=30. For example,
             // byte 5 is drawn at x = 30 + 5*21 = 135.
-            TextRenderer.DrawText(g, text, this.Font, new Point(30 + (i * 0x15), 70), foreColor, hasBackColor ? Color.LightGray : Color.White);
+            TextRenderer.DrawText(g, text, this.Font, new Point(DataLeft + (i * AByteWidth), DataTop), foreColor, hasBackColor ? Color.LightGray : Color.White);
             if (!string.IsNullOrEmpty(note))
             {
                 DrawBytesNote(g, i, length, note, this.Font, noteOnTop, noteOffset);
@@ -771,7 +771,7 @@ namespace WiFiModuleProtocolTester
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(global::WiFiModuleProtocolTester.DataParser));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(DataParser));
             this.panel1 = new Panel();
             this.contextMenuStrip1 = new ContextMenuStrip(this.components);
             this.miCopyData = new ToolStripMenuItem();
@@ -850,21 +850,21 @@ namespace WiFiModuleProtocolTester
                 // length, command or checksum.
                 if ((((this.Data[0] == 250) && (this.Data[1] == 2)) && (this.Data[2] == 0)) && (this.Data[3] == 0))
                 {
-                    g.DrawRectangle(SystemPens.ControlDarkDark, 30, 0x45, 0x51, 15);
+                    g.DrawRectangle(SystemPens.ControlDarkDark, DataLeft, 0x45, 0x51, 15);
                     int i = 0;
                     Draw(g, 4, ColorValue, "模块上电标志", ref i, true, false, new Point());
                 }
                 else if (this.Data[0] == 0xfb)
                 {
-                    g.DrawRectangle(SystemPens.ControlDarkDark, 30, 0x45, 0x66, 15);
+                    g.DrawRectangle(SystemPens.ControlDarkDark, DataLeft, 0x45, 0x66, 15);
                     // The highlighted box surrounds the body. It starts after the six header bytes
                     // and covers Length-6 cells. For example, a 10-byte frame gives a box 4*21-3 =
                     // 81 pixels wide.
-                    g.DrawRectangle(SystemPens.Highlight, 0x87, 0x45, ((this.Data.Length - 6) * 0x15) - 3, 15);
-                    g.DrawRectangle(SystemPens.ControlDarkDark, 30 + ((this.Data.Length - 1) * 0x15), 0x45, 0x12, 15);
+                    g.DrawRectangle(SystemPens.Highlight, 0x87, 0x45, ((this.Data.Length - 6) * AByteWidth) - 3, 15);
+                    g.DrawRectangle(SystemPens.ControlDarkDark, DataLeft + ((this.Data.Length - 1) * AByteWidth), 0x45, 0x12, 15);
                     // The panel is widened so every byte cell plus a 70-pixel margin fits. The
                     // control's AutoScroll then lets the user scroll to the end of a long frame.
-                    this.panel1.ClientSize = new Size((30 + (this.Data.Length * 0x15)) + 70, this.panel1.ClientSize.Height);
+                    this.panel1.ClientSize = new Size((DataLeft + (this.Data.Length * AByteWidth)) + 70, this.panel1.ClientSize.Height);
                     int index = 0;
                     string[] preCodeNotes = new string[] { "前导码", "(固定)" };
                     Draw(g, 1, ColorPreCode, Split(preCodeNotes), ref index, true, false, new Point());
@@ -875,7 +875,7 @@ namespace WiFiModuleProtocolTester
                     // The low seven bits give the command type and the top bit marks whether a
                     // reply is required. A command value that is not in the dictionary is shown
                     // as its number.
-                    global::WiFiModuleProtocolTester.Protocol2.Msg key = (global::WiFiModuleProtocolTester.Protocol2.Msg) (this.Data[index] & 0x7f);
+                    Protocol2.Msg key = (Protocol2.Msg) (this.Data[index] & 0x7f);
                     bool needsReply = (this.Data[index] & 0x80) == 0x80;
                     string[] cmdNotes = new string[] { this.Protocol2CmdTypeDic.TryGetValue(key, out string cmdName) ? cmdName : ((int)key).ToString(), (needsReply ? "(必须" : "(不需") + "回复)" };
                     Draw(g, 1, ColorCmdType, Split(cmdNotes), ref index, true, true, new Point());
@@ -896,12 +896,12 @@ namespace WiFiModuleProtocolTester
                 }
                 else if (this.Data[0] == 0xfc)
                 {
-                    g.DrawRectangle(SystemPens.ControlDarkDark, 30, 0x45, 0x51, 15);
+                    g.DrawRectangle(SystemPens.ControlDarkDark, DataLeft, 0x45, 0x51, 15);
                     // In protocol 3 the body starts after five header bytes, so the highlight
                     // begins one cell earlier and spans Length-5 cells.
-                    g.DrawRectangle(SystemPens.Highlight, 0x72, 0x45, ((this.Data.Length - 5) * 0x15) - 3, 15);
-                    g.DrawRectangle(SystemPens.ControlDarkDark, 30 + ((this.Data.Length - 1) * 0x15), 0x45, 0x12, 15);
-                    this.panel1.ClientSize = new Size((30 + (this.Data.Length * 0x15)) + 70, this.panel1.ClientSize.Height);
+                    g.DrawRectangle(SystemPens.Highlight, 0x72, 0x45, ((this.Data.Length - 5) * AByteWidth) - 3, 15);
+                    g.DrawRectangle(SystemPens.ControlDarkDark, DataLeft + ((this.Data.Length - 1) * AByteWidth), 0x45, 0x12, 15);
+                    this.panel1.ClientSize = new Size((DataLeft + (this.Data.Length * AByteWidth)) + 70, this.panel1.ClientSize.Height);
                     int index = 0;
                     string[] preCodeNotes = new string[] { "前导码", "(固定)" };
                     Draw(g, 1, ColorPreCode, Split(preCodeNotes), ref index, true, true, new Point());
@@ -909,7 +909,7 @@ namespace WiFiModuleProtocolTester
                     Draw(g, 2, ColorLength, Split(lengthNotes), ref index, true, false, new Point(-5, 0));
                     // Protocol 3 uses the whole command byte as the message type, with no reply
                     // flag and no sequence-number byte.
-                    global::WiFiModuleProtocolTester.Protocol3.Msg msg = (global::WiFiModuleProtocolTester.Protocol3.Msg) this.Data[index];
+                    Protocol3.Msg msg = (Protocol3.Msg) this.Data[index];
                     Draw(g, 1, ColorCmdType, this.Protocol3CmdTypeDic.TryGetValue(msg, out string msgName) ? msgName : ((int)msg).ToString(), ref index, true, true, new Point());
                     int start;
                     do
@@ -947,13 +947,13 @@ namespace WiFiModuleProtocolTester
                     // of all bytes before the last equals the last byte. For example, a body
                     // length of 0x0003 requires a 9-byte frame. The four-byte sequence FA 02 00 00
                     // is accepted as well, with no length or checksum test.
-                    if (!(((value[0] == 0xfb) && (value.Length == (BitConverter.ToInt16(value.Take<byte>(3).Reverse<byte>().ToArray<byte>(), 0) + 6)) && ((byte) value.Take<byte>((int) (value.Length - 1)).Sum<byte>(b => b) == value[value.Length - 1]))
+                    if (!(((value[0] == 0xfb) && (value.Length == (BitConverter.ToInt16(value.Take(3).Reverse().ToArray(), 0) + 6)) && ((byte) value.Take(value.Length - 1).Sum(b => b) == value[value.Length - 1]))
                         || ((value[0] == 250) && (value[1] == 2) && (value[2] == 0) && (value[3] == 0))))
                     {
                         // A protocol-3 frame has one header byte fewer than protocol 2, so its
                         // total length is the body length plus 5 rather than plus 6.
-                        bool isProtocol3Frame = (value[0] == 0xfc) && (value.Length == (BitConverter.ToInt16(value.Take<byte>(3).Reverse<byte>().ToArray<byte>(), 0) + 5));
-                        bool checksumOk = (byte) value.Take<byte>((int) (value.Length - 1)).Sum<byte>(b => b) == value[value.Length - 1];
+                        bool isProtocol3Frame = (value[0] == 0xfc) && (value.Length == (BitConverter.ToInt16(value.Take(3).Reverse().ToArray(), 0) + 5));
+                        bool checksumOk = (byte) value.Take(value.Length - 1).Sum(b => b) == value[value.Length - 1];
                         if (!isProtocol3Frame || !checksumOk)
                         {
                             // The exception only routes control to the catch block below. Every
@@ -983,8 +983,8 @@ namespace WiFiModuleProtocolTester
         private static Color ColorValue = Color.Maroon;
         private static Color ColorDefault = Color.Black;
         private byte[] data = null;
-        private Dictionary<global::WiFiModuleProtocolTester.Protocol2.Msg, string> Protocol2CmdTypeDic = new Dictionary<global::WiFiModuleProtocolTester.Protocol2.Msg, string>();
-        private Dictionary<global::WiFiModuleProtocolTester.Protocol3.Msg, string> Protocol3CmdTypeDic = new Dictionary<global::WiFiModuleProtocolTester.Protocol3.Msg, string>();
+        private Dictionary<Protocol2.Msg, string> Protocol2CmdTypeDic = new Dictionary<Protocol2.Msg, string>();
+        private Dictionary<Protocol3.Msg, string> Protocol3CmdTypeDic = new Dictionary<Protocol3.Msg, string>();
         private IContainer components = null;
     }
 }
