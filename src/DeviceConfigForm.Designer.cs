@@ -45,7 +45,7 @@ namespace WiFiModuleProtocolTester
             this.pGome = new System.Windows.Forms.Panel();
             this.pWechat = new System.Windows.Forms.Panel();
             this.pJD = new System.Windows.Forms.Panel();
-            this.cmbPerform = new System.Windows.Forms.ComboBox();
+            this.cmbPlatform = new System.Windows.Forms.ComboBox();
             this.panel2 = new System.Windows.Forms.Panel();
             this.panel3 = new System.Windows.Forms.Panel();
             this.btnNew = new System.Windows.Forms.Button();
@@ -53,7 +53,7 @@ namespace WiFiModuleProtocolTester
             this.btnImport = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnOK = new System.Windows.Forms.Button();
-            this.gbPerform = new System.Windows.Forms.GroupBox();
+            this.gbPlatform = new System.Windows.Forms.GroupBox();
             this.gbFault.SuspendLayout();
             this.panel4.SuspendLayout();
             this.gbProperty.SuspendLayout();
@@ -65,7 +65,7 @@ namespace WiFiModuleProtocolTester
             this.pJD.SuspendLayout();
             this.panel2.SuspendLayout();
             this.panel3.SuspendLayout();
-            this.gbPerform.SuspendLayout();
+            this.gbPlatform.SuspendLayout();
             this.SuspendLayout();
             // 
             // label6
@@ -354,20 +354,20 @@ namespace WiFiModuleProtocolTester
             this.pJD.TabIndex = 7;
             this.pJD.Visible = false;
             // 
-            // cmbPerform
+            // cmbPlatform
             // 
-            this.cmbPerform.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbPerform.FormattingEnabled = true;
-            this.cmbPerform.Items.AddRange(new object[] {
+            this.cmbPlatform.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbPlatform.FormattingEnabled = true;
+            this.cmbPlatform.Items.AddRange(new object[] {
             "lanrirel",
             "Gome",
             "Wechat",
             "JD"});
-            this.cmbPerform.Location = new System.Drawing.Point(101, 7);
-            this.cmbPerform.Name = "cmbPerform";
-            this.cmbPerform.Size = new System.Drawing.Size(85, 20);
-            this.cmbPerform.TabIndex = 1;
-            this.cmbPerform.SelectedIndexChanged += new System.EventHandler(this.cmbPerform_SelectedIndexChanged);
+            this.cmbPlatform.Location = new System.Drawing.Point(101, 7);
+            this.cmbPlatform.Name = "cmbPlatform";
+            this.cmbPlatform.Size = new System.Drawing.Size(85, 20);
+            this.cmbPlatform.TabIndex = 1;
+            this.cmbPlatform.SelectedIndexChanged += new System.EventHandler(this.cmbPlatform_SelectedIndexChanged);
             // 
             // panel2
             // 
@@ -452,15 +452,15 @@ namespace WiFiModuleProtocolTester
             this.btnOK.UseVisualStyleBackColor = true;
             this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
-            // gbPerform
+            // gbPlatform
             // 
-            this.gbPerform.Controls.Add(this.flowLayoutPanel1);
-            this.gbPerform.Location = new System.Drawing.Point(12, 12);
-            this.gbPerform.Name = "gbPerform";
-            this.gbPerform.Size = new System.Drawing.Size(300, 107);
-            this.gbPerform.TabIndex = 2;
-            this.gbPerform.TabStop = false;
-            this.gbPerform.Text = "平台选择";
+            this.gbPlatform.Controls.Add(this.flowLayoutPanel1);
+            this.gbPlatform.Location = new System.Drawing.Point(12, 12);
+            this.gbPlatform.Name = "gbPlatform";
+            this.gbPlatform.Size = new System.Drawing.Size(300, 107);
+            this.gbPlatform.TabIndex = 2;
+            this.gbPlatform.TabStop = false;
+            this.gbPlatform.Text = "平台选择";
             // 
             // DeviceConfigForm
             // 
@@ -469,8 +469,8 @@ namespace WiFiModuleProtocolTester
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(635, 475);
-            this.Controls.Add(this.cmbPerform);
-            this.Controls.Add(this.gbPerform);
+            this.Controls.Add(this.cmbPlatform);
+            this.Controls.Add(this.gbPlatform);
             this.Controls.Add(this.panel3);
             this.Controls.Add(this.panel2);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -498,8 +498,8 @@ namespace WiFiModuleProtocolTester
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
             this.panel3.ResumeLayout(false);
-            this.gbPerform.ResumeLayout(false);
-            this.gbPerform.PerformLayout();
+            this.gbPlatform.ResumeLayout(false);
+            this.gbPlatform.PerformLayout();
             this.ResumeLayout(false);
         }
 
@@ -535,11 +535,11 @@ namespace WiFiModuleProtocolTester
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnNew;
-        private System.Windows.Forms.ComboBox cmbPerform;
+        private System.Windows.Forms.ComboBox cmbPlatform;
         private System.Windows.Forms.Panel pDevice;
         private System.Windows.Forms.Panel pGome;
         private System.Windows.Forms.Panel pWechat;
         private System.Windows.Forms.Panel pJD;
-        private System.Windows.Forms.GroupBox gbPerform;
+        private System.Windows.Forms.GroupBox gbPlatform;
     }
 }

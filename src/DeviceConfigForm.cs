@@ -31,7 +31,7 @@ namespace WiFiModuleProtocolTester
             string deviceInfoFilePath = Properties.Settings.Default.DeviceInfoFilePath;
             // Selecting index 0 raises SelectedIndexChanged and shows the first platform's panel
             // before any profile is loaded.
-            cmbPerform.SelectedIndex = 0;
+            cmbPlatform.SelectedIndex = 0;
             //如果在最近加载的设备信息文件不为空 则默认加载
             if (File.Exists(deviceInfoFilePath))
             {
@@ -42,7 +42,7 @@ namespace WiFiModuleProtocolTester
         void LoadInfo(string deviceInfoFilePath)
         {
             DeviceInfo info = JsonManager.ReadJsonFile(deviceInfoFilePath);
-            cmbPerform.SelectedIndex = info.Platform;
+            cmbPlatform.SelectedIndex = info.Platform;
             txtModel.Text = info.ModelType;
             txtModelPin.Text = info.ModelPin;
             txtVersion.Text = string.Join(".", info.Version);
@@ -456,7 +456,7 @@ namespace WiFiModuleProtocolTester
         DeviceInfo GetDeviceInfo()
         {
             var info = new DeviceInfo();
-            info.Platform = cmbPerform.SelectedIndex;
+            info.Platform = cmbPlatform.SelectedIndex;
 
             info.ModelType = txtModel.Text;
             info.ModelPin = txtModelPin.Text;
@@ -596,14 +596,14 @@ namespace WiFiModuleProtocolTester
             Properties.Settings.Default.DeviceInfoFilePath = infoTmpFilePath;
         }
 
-        private void cmbPerform_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmbPlatform_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Panel order must match the combo items, since the selected index picks the visible
             // panel and is also saved as Platform.
             Panel[] ps = new Panel[] { pDevice, pGome, pWechat, pJD };
             for (int i = 0; i < 4; i++)
             {
-                ps[i].Visible = i == cmbPerform.SelectedIndex;
+                ps[i].Visible = i == cmbPlatform.SelectedIndex;
             }
         }
     }

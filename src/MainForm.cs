@@ -826,9 +826,9 @@ namespace WiFiModuleProtocolTester
                 PropertyCtrls.Add(enumCtrl);
             }
             // Only enums that share an ID with another enum get this link.
-            foreach (var enumCtrl1 in PropertyCtrls.OfType<PropertyEnumCtrl>().GroupBy(c => c.ID).Where(g => g.Count() > 1).SelectMany(g => g.Select(c => c)))
+            foreach (var sharedIdCtrl in PropertyCtrls.OfType<PropertyEnumCtrl>().GroupBy(c => c.ID).Where(g => g.Count() > 1).SelectMany(g => g.Select(c => c)))
             {
-                enumCtrl1.CheckedChanged += ctrl_CheckedChanged;
+                sharedIdCtrl.CheckedChanged += ctrl_CheckedChanged;
             }
 
             PropertyStringCtrl strCtrl;

@@ -104,7 +104,7 @@ namespace WiFiModuleProtocolTester {
         private byte CheckSum(byte[] bytes, int len) {
             return (byte)bytes.Take(len).Sum(b => b);
         }
-        private byte CheckSum1(byte[] bytes, int from, int len) {
+        private byte CheckSum(byte[] bytes, int from, int len) {
             byte result = 0;
             for (int i = 0; i < len; i++) {
                 result += bytes[from + i];

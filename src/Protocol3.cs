@@ -525,8 +525,7 @@ namespace WiFiModuleProtocolTester
                 byte[] data = new byte[3];
                 ParseIntToBytes(p.ID, data, 0, 2);
                 dynamic val = deviceCurrentProperties.First(dp => dp.ID == p.ID).Value;
-                dynamic val2 = val == p.Value && !propertyNeedNotChanged;
-                data[2] = (byte)(val2 ? 1 : 0);
+                data[2] = (byte)(val == p.Value && !propertyNeedNotChanged ? 1 : 0);
                 buflist.Add(GetSendingData(Msg.Control, data));
             }
             return buflist;

@@ -227,11 +227,11 @@ namespace WiFiModuleProtocolTester
             set { txtScan.Text = value; }
         }
 
-        IEnumerable<DeviceProperty> hs;
-        public IEnumerable<DeviceProperty> Properties { get => hs; set => hs = value; }
+        IEnumerable<DeviceProperty> properties;
+        public IEnumerable<DeviceProperty> Properties { get => properties; set => properties = value; }
 
-        byte[] ht;
-        public byte[] Faults { get => ht; set => ht = value; }
+        byte[] faults;
+        public byte[] Faults { get => faults; set => faults = value; }
 
         #region methods
 
@@ -337,7 +337,7 @@ namespace WiFiModuleProtocolTester
             // so only the width can be resized, up to the primary screen's working width.
             int height = pPanel.Bottom + 48;
             this.MinimumSize = new Size(this.MinimumSize.Width, height);
-            this.MaximumSize = new Size((int)(Screen.PrimaryScreen.WorkingArea.Width), height);
+            this.MaximumSize = new Size(Screen.PrimaryScreen.WorkingArea.Width, height);
             this.Height = height;
         }
 
@@ -388,7 +388,7 @@ namespace WiFiModuleProtocolTester
 
         private void txtActsStatus_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (!char.IsDigit(e.KeyChar) && e.KeyChar != '\u0008')
+            if (!char.IsDigit(e.KeyChar) && e.KeyChar != '\b')
             {
                 e.Handled = true;
             }
