@@ -14,7 +14,6 @@ namespace WiFiModuleProtocolTester
     {
         List<ValueDescUC> valueDescCtrls = new List<ValueDescUC>();
         List<BytesGroupCtrl> bytesGroupCtrls = new List<BytesGroupCtrl>();
-        ValueDescUC valueDescCtrl;
         bool skip = false;
         int enumValue = 0;
 
@@ -256,8 +255,7 @@ namespace WiFiModuleProtocolTester
             // The new value is one past the highest row, and 0 when there is none, so it repeats
             // no value that was added, loaded or imported.
             enumValue = valueDescCtrls.Count == 0 ? 0 : valueDescCtrls.Max(c => c.Value) + 1;
-            valueDescCtrl = AddValueDescCtrl(enumValue, "");
-            valueDescCtrl.Focus();
+            AddValueDescCtrl(enumValue, "").Focus();
         }
 
         private ValueDescUC AddValueDescCtrl(int value = 0, string desc = "")
@@ -282,9 +280,6 @@ namespace WiFiModuleProtocolTester
             }
 
             valueDescCtrls.RemoveAll(ctrl => ctrl.IsSelected);
-            // Returns null when every row was deleted. The next added value comes from the rows
-            // themselves (see btnAddValue_Click), not from valueDescCtrl.
-            valueDescCtrl = valueDescCtrls.FirstOrDefault();
         }
         
         #endregion
